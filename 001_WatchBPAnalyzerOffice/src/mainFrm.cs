@@ -123,10 +123,10 @@ namespace WatchBP_Analyzer_Office
                 using (StreamReader sr = new StreamReader("c:\\Vallerix\\WatchBPOffice\\\\language.ini"))
                 {
                     String line = sr.ReadToEnd();
-                    if (line.Contains(LanguageManager.CultureEnum.Italiano.ToString()))
-                        AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.Italiano);
-                    else if (line.Contains(LanguageManager.CultureEnum.Polski.ToString()))
-                        AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.Polski);
+                    if (line.Contains(LanguageManager.CultureEnum.it_IT.ToString()))
+                        AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.it_IT);
+                    else if (line.Contains(LanguageManager.CultureEnum.pl_PL.ToString()))
+                        AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.pl_PL);
                     else
                         AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.En);
                 }
@@ -318,10 +318,10 @@ namespace WatchBP_Analyzer_Office
                     case LanguageManager.CultureEnum.En:
                         menuItem_en.Checked = true;
                         break;
-                    case LanguageManager.CultureEnum.Polski:
+                    case LanguageManager.CultureEnum.pl_PL:
                         menuItem_Polish.Checked = true;
                         break;
-                    case LanguageManager.CultureEnum.Italiano:
+                    case LanguageManager.CultureEnum.it_IT:
                         menuItem_Italian.Checked = true;
                         break;
                 }
@@ -803,16 +803,16 @@ namespace WatchBP_Analyzer_Office
                                         switch (item[15])
                                         {
                                             case "Left Ankle-Right Brachial":
-                                                data1.MeasureType = Data.MeasureTypesEnum.ABI_RArm_LLeg;
+                                                data1.MeasureType = Data.MeasureTypesEnum.LeftAnkleRightBrachial;
                                                 break;
                                             case "Right Ankle-Right Brachial":
-                                                data1.MeasureType = Data.MeasureTypesEnum.ABI_RArm_RLeg;
+                                                data1.MeasureType = Data.MeasureTypesEnum.RightAnkleRightBrachial;
                                                 break;
                                             case "Right Ankle-Left Brachial":
-                                                data1.MeasureType = Data.MeasureTypesEnum.ABI_LArm_RLeg;
+                                                data1.MeasureType = Data.MeasureTypesEnum.RightAnkleLeftBrachial;
                                                 break;
                                             case "Left Ankle-Left Brachial":
-                                                data1.MeasureType = Data.MeasureTypesEnum.ABI_LArm_LLeg;
+                                                data1.MeasureType = Data.MeasureTypesEnum.LeftAnkleLeftBrachial;
                                                 break;
                                         }
                                         break;
@@ -1149,7 +1149,7 @@ namespace WatchBP_Analyzer_Office
             btn_close.Text = AppManager.programSetting.language.GetString(LanguageManager.UITitle.BtnTextClose);
             btn_addLogo.Text = AppManager.programSetting.language.GetString(LanguageManager.UITitle.BtnTextAddLogo);
             // Italian uses 8 pt on this button and other languages 9 pt.
-            btn_addLogo.Font = AppManager.programSetting.language.Cul != LanguageManager.CultureEnum.Italiano ? new System.Drawing.Font(btn_addLogo.Font.Name, 9) : new System.Drawing.Font(btn_addLogo.Font.Name, 8);
+            btn_addLogo.Font = AppManager.programSetting.language.Cul != LanguageManager.CultureEnum.it_IT ? new System.Drawing.Font(btn_addLogo.Font.Name, 9) : new System.Drawing.Font(btn_addLogo.Font.Name, 8);
 
 
             if (AppManager.infoManager != null)
@@ -1233,12 +1233,12 @@ namespace WatchBP_Analyzer_Office
                 case "menuItem_Polish":
                     UncheckedAllLanguage();
                     menuItem_Polish.Checked = true;
-                    AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.Polski);
+                    AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.pl_PL);
                     break;
                 case "menuItem_Italian":
                     UncheckedAllLanguage();
                     menuItem_Italian.Checked = true;
-                    AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.Italiano);
+                    AppManager.programSetting.language.SetCulture(LanguageManager.CultureEnum.it_IT);
                     break;
             }
 
@@ -1327,16 +1327,16 @@ namespace WatchBP_Analyzer_Office
                     else
                         msg = AppManager.programSetting.language.GetString(LanguageManager.UITitle.ABIRightArm);
                     break;
-                case Data.MeasureTypesEnum.ABI_RArm_LLeg:
+                case Data.MeasureTypesEnum.LeftAnkleRightBrachial:
                     msg = AppManager.programSetting.language.GetString(LanguageManager.UITitle.ABILeftLeg);
                     break;
-                case Data.MeasureTypesEnum.ABI_RArm_RLeg:
+                case Data.MeasureTypesEnum.RightAnkleRightBrachial:
                     msg = AppManager.programSetting.language.GetString(LanguageManager.UITitle.ABIRightLeg);
                     break;
-                case Data.MeasureTypesEnum.ABI_LArm_RLeg:
+                case Data.MeasureTypesEnum.RightAnkleLeftBrachial:
                     msg = AppManager.programSetting.language.GetString(LanguageManager.UITitle.ABILeftLegByLeftArm);
                     break;
-                case Data.MeasureTypesEnum.ABI_LArm_LLeg:
+                case Data.MeasureTypesEnum.LeftAnkleLeftBrachial:
                     msg = AppManager.programSetting.language.GetString(LanguageManager.UITitle.ABIRightLegByLeftArm);
                     break;
                 case Data.MeasureTypesEnum.UpperArm:

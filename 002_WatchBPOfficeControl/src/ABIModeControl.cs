@@ -56,16 +56,16 @@ namespace WatchBPOfficeControl
                 switch (rb.Name)
                 {
                     case "rb_LeftAnkleLeftBrachial":
-                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.ABI_LEFT_LEFT;
+                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.LeftAnkleLeftBrachial;
                         break;
                     case "rb_LeftAnkleRightBrachial":
-                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.ABI_LEFT_RIGHT;
+                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.LeftAnkleRightBrachial;
                         break;
                     case "rb_RightAnkleRightBrachial":
-                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.ABI_RIGHT_RIGHT;
+                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.RightAnkleRightBrachial;
                         break;
                     case "rb_RightAnkleLeftBrachial":
-                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.ABI_RIGHT_LEFT;
+                        AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.RightAnkleLeftBrachial;
                         break;
                 }
                 //觸發事件
@@ -220,7 +220,7 @@ namespace WatchBPOfficeControl
         {
             // Only Ver2 and Ver3 devices change the buttons here; other versions leave Enabled as
             // it was.
-            if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Ver2 || AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Ver3)
+            if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.ABI_V2 || AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
                 rb_LeftAnkleLeftBrachial.Enabled = status;
                 rb_LeftAnkleRightBrachial.Enabled = status;

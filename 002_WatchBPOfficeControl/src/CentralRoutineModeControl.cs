@@ -54,9 +54,9 @@ namespace WatchBPOfficeControl
                 rb_centralRight.Enabled = true;
 
                 if (rb_centralLeft.Checked)
-                    AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Left;
+                    AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_LArm;
                 else
-                    AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Right;
+                    AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_RArm;
 
                 // Raised only when central mode is turned on, after the arm and measure mode are
                 // set.
@@ -82,10 +82,10 @@ namespace WatchBPOfficeControl
                 switch (rb.Name)
                 {
                     case "rb_centralLeft":
-                        AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Left;
+                        AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_LArm;
                         break;
                     case "rb_centralRight":
-                        AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Right;
+                        AppManager.CurrentMeasureMode = WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_RArm;
                         break;
                     default:
                         break;
@@ -137,7 +137,7 @@ namespace WatchBPOfficeControl
         {
             int width = 0;
 
-            if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.BP_9800A)
+            if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
                 // The divisor matches the column count set in ChangeCentralColumnHeader: 545 / 9 =
                 // 60 pixels. A width of 0 is raised to 1.
@@ -162,7 +162,7 @@ namespace WatchBPOfficeControl
             lb_central2plus1.Text = AppManager.programSetting.language.GetString(LanguageManager.UITitle.lb_central2plus1);
 
             // For BP_9800A_HAC, the central button keeps its current text.
-            if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.BP_9800A)
+            if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
                 rb_central.Text = AppManager.programSetting.language.GetString(LanguageManager.UITitle.rb_central);
             else if (AppManager.programSetting.DeviceVer != ProgramSetting.DeviceVerEnum.BP_9800A_HAC)
                 rb_central.Text = AppManager.programSetting.language.GetString(LanguageManager.UITitle.rb_central_HAC);
@@ -180,7 +180,7 @@ namespace WatchBPOfficeControl
         {
             // Columns are rebuilt when the argument is BP_9800A, or when the stored device version
             // is not BP_9800A_HAC. Otherwise the existing headers are left in place.
-            if (currentDeviceName == ProgramSetting.DeviceVerEnum.BP_9800A)
+            if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
                 List<String> list_columnHeaderString = new List<string>
                     {
@@ -276,9 +276,9 @@ namespace WatchBPOfficeControl
                 // For any other measure mode, only the label cell is added.
                 switch (AppManager.CurrentMeasureMode)
                 {
-                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Left:
+                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_LArm:
                         lvi.SubItems.AddRange(new string[] { data.Avg_L_Sys, data.Avg_L_Dia, data.Avg_L_MAP, data.Avg_L_PP, data.Avg_Pulse });
-                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.BP_9800A)
+                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
                             lvi.SubItems.AddRange(new string[] { data.Avg_L_CBP, data.Avg_L_cDia, data.Avg_L_CPP });
                         else
                         {
@@ -294,9 +294,9 @@ namespace WatchBPOfficeControl
                                 lvi.SubItems.Add("");
                         }
                         break;
-                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Right:
+                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_RArm:
                         lvi.SubItems.AddRange(new string[] { data.Avg_R_Sys, data.Avg_R_Dia, data.Avg_R_MAP, data.Avg_R_PP, data.Avg_Pulse });
-                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.BP_9800A)
+                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
                             lvi.SubItems.AddRange(new string[] { data.Avg_R_CBP, data.Avg_R_cDia, data.Avg_R_CPP });
                         else
                         {
@@ -320,10 +320,10 @@ namespace WatchBPOfficeControl
 
                 switch (AppManager.CurrentMeasureMode)
                 {
-                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Left:
+                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_LArm:
                         lvi.SubItems.AddRange(new string[] { data.L_Sys, data.L_Dia, data.L_MAP, data.L_PP, data.Pulse });
 
-                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.BP_9800A)
+                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
                         {
                             // A central systolic value containing "Er" marks the whole central
                             // reading as failed. All three central fields on the caller's data are
@@ -351,10 +351,10 @@ namespace WatchBPOfficeControl
                                 lvi.SubItems.Add("");
                         }
                         break;
-                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_Right:
+                    case WatchBPOffice.Decode.Data.MeasureTypesEnum.Central_RArm:
                         lvi.SubItems.AddRange(new string[] { data.R_Sys, data.R_Dia, data.R_MAP, data.R_PP, data.Pulse });
 
-                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.BP_9800A)
+                        if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
                         {
                             if (data.R_CBP.IndexOf("Er") != -1)
                             {
@@ -395,7 +395,7 @@ namespace WatchBPOfficeControl
             rb_central2Times.Enabled = status;
             // For BP_9800A, 2+1 and 3 times are left as ChangeCentralRoutineModeByVer set them, so
             // enabling the panel does not re-enable them.
-            if (AppManager.programSetting.DeviceVer != ProgramSetting.DeviceVerEnum.BP_9800A)
+            if (AppManager.programSetting.DeviceVer != ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
                 rb_central2Plus1.Enabled = status;
                 lb_central2plus1.Enabled = status;
@@ -408,7 +408,7 @@ namespace WatchBPOfficeControl
 
         public void ChangeCentralRoutineModeByVer(ProgramSetting.DeviceVerEnum currentDeviceName)
         {
-            if (currentDeviceName == ProgramSetting.DeviceVerEnum.BP_9800A)
+            if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
                 rb_central.Text = AppManager.programSetting.language.GetString(LanguageManager.UITitle.rb_central);
                 // Checking 2 times fires rb_centralTimes_CheckedChanged, but only if it was not

@@ -340,7 +340,7 @@ namespace WatchBPOfficeControl
             {
                 // The measure mode is set before the event is raised, so subscribers see Screen.
                 // Unchecking raises no event and leaves CurrentMeasureMode as it is.
-                AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.Screen;
+                AppManager.CurrentMeasureMode = Data.MeasureTypesEnum.UpperArm;
                 isScreenMode = true;
 
                 OnScreenModeChecked(new EventArgs());

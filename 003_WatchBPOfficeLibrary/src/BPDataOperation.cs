@@ -66,7 +66,7 @@ namespace WatchBPOfficeLibrary
                 avgData.Avg_Pulse = ((float)iPulse / i).ToString("0");
             }
 
-            if (CurrentMeasureMode == Data.MeasureTypesEnum.ABIMode)
+            if (CurrentMeasureMode == Data.MeasureTypesEnum.UpperArm)
             {
                 // This parses the rounded average strings set just above, so it depends on that
                 // block having run. It gives the absolute left-right difference, for example |140
@@ -81,17 +81,17 @@ namespace WatchBPOfficeLibrary
                 avgData.AvgIndex.Afib = "1";
 
             //加壓式血壓
-            if (avgData.MeasureType == Data.MeasureTypesEnum.RoutineMode || avgData.MeasureType == Data.MeasureTypesEnum.ScreenMode)
+            if (avgData.MeasureType == Data.MeasureTypesEnum.Central_LArm || avgData.MeasureType == Data.MeasureTypesEnum.Central_RArm)
             {
                 // The central averages are computed only when the reading's own MeasureType is
-                // routine or screen and the device is Central. The case chosen then depends on the
+                // the left or right arm and the device is Central. The case chosen then depends on the
                 // CurrentMeasureMode argument, so the two must agree.
-                if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central)
+                if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
                 {
                     switch (CurrentMeasureMode)
                     {
-                        // Routine mode averages the left-arm central values only.
-                        case Data.MeasureTypesEnum.RoutineMode:
+                        // The left arm averages the left-arm central values only.
+                        case Data.MeasureTypesEnum.Central_LArm:
                             // Any central value containing "Er" marks a failed reading, and the
                             // whole central average is then shown as "---".
                             if (!(avgData.L_CBP.IndexOf("Er") == -1))
@@ -139,8 +139,8 @@ namespace WatchBPOfficeLibrary
 
                             break;
 
-                        // Screen mode averages the right-arm central values only.
-                        case Data.MeasureTypesEnum.ScreenMode:
+                        // The right arm averages the right-arm central values only.
+                        case Data.MeasureTypesEnum.Central_RArm:
                             if (!(avgData.R_CBP.IndexOf("Er") == -1))
                             {
                                 avgData.Avg_R_CBP = "---";
@@ -191,21 +191,21 @@ namespace WatchBPOfficeLibrary
 
         /// <summary>
         /// Returns true only when errCount exactly equals the limit for the mode and device, so the
-        /// caller must check after every failed reading. Unlisted combinations, including a None
+        /// caller must check after every failed reading. Unlisted combinations, including a Not_Detect
         /// device in the first group, always return false.
         /// </summary>
         public static bool CalErrCount(int errCount, Data.MeasureTypesEnum CurrentMeasureMode, ProgramSetting.DeviceVerEnum currentDeviceName)
         {
-            if (CurrentMeasureMode == Data.MeasureTypesEnum.ABIMode || CurrentMeasureMode == Data.MeasureTypesEnum.RoutineMode || CurrentMeasureMode == Data.MeasureTypesEnum.ScreenMode)
+            if (CurrentMeasureMode == Data.MeasureTypesEnum.UpperArm || CurrentMeasureMode == Data.MeasureTypesEnum.Central_LArm || CurrentMeasureMode == Data.MeasureTypesEnum.Central_RArm)
             {
-                if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central)
+                if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
                 {
                     // Central devices stop after 3 failures in these modes, and other named
                     // devices stop after 4.
                     if (errCount == 3)
                         return true;
                 }
-                else if (!(currentDeviceName == ProgramSetting.DeviceVerEnum.Central) && !(currentDeviceName == ProgramSetting.DeviceVerEnum.None))
+                else if (!(currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder) && !(currentDeviceName == ProgramSetting.DeviceVerEnum.Not_Detect))
                 {
                     if (errCount == 4)
                         return true;
@@ -215,12 +215,12 @@ namespace WatchBPOfficeLibrary
             {
                 // In the remaining modes a Central device stops on the first failure, and an ABI
                 // device stops after 4 failures.
-                if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central)
+                if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
                 {
                     if (errCount == 1)
                         return true;
                 }
-                else if (currentDeviceName == ProgramSetting.DeviceVerEnum.ABI)
+                else if (currentDeviceName == ProgramSetting.DeviceVerEnum.ABI_V2)
                 {
                     if (errCount == 4)
                         return true;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using System.Xml;
+using WatchBPOffice;
 using WatchBPOffice.Decode;
 using WatchBPOfficeLibrary.Patient;
 using WatchBPOfficeLibrary.Setting;
@@ -524,10 +525,10 @@ namespace WatchBPOfficeLibrary.FHIR
             observation.Subject = referenceSubject;
 
             // The last URL segment is the device id. For example,
-            // ".../Device/WatchBPOfficeGeneral" gets no Device reference, and every other device
-            // does.
+            // ".../Device/WatchBPOfficeEmpty", the readings imported from the old files, gets no
+            // Device reference, and every other device does.
             var split = deviceRefUrl.Split('/');
-            if (split[split.Length - 1] != "WatchBPOffice" + DeviceNameEnum.General.ToString())
+            if (split[split.Length - 1] != "WatchBPOffice" + DeviceNameEnum.Empty.ToString())
             {
                 ResourceReference refereDevice = new ResourceReference() { Reference = deviceRefUrl, Display = split[split.Length - 1] };
                 observation.Device = refereDevice;

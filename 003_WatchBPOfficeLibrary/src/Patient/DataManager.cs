@@ -118,7 +118,7 @@ namespace WatchBPOfficeLibrary.Patient
 
             DataTable list2 = new DataTable();
             // Central devices show CentralData, and every other device version shows RoutineData.
-            if (deviceName == ProgramSetting.DeviceVerEnum.Central)
+            if (deviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
                 list2 = LoadRecordToDataTableByID(ID, "CentralData");
             else
                 list2 = LoadRecordToDataTableByID(ID, "RoutineData");
@@ -346,7 +346,7 @@ namespace WatchBPOfficeLibrary.Patient
 
             // Walks backward from the newest row until it reaches item "1", so only the latest
             // series is kept. If no row has item "1", every row is taken.
-            if (deviceName == ProgramSetting.DeviceVerEnum.Central) {
+            if (deviceName == ProgramSetting.DeviceVerEnum.Central_Recoder) {
                 var centralData = LoadRecordToDataTableByID(ID, "CentralData");
 
                 //记录最后一次Start的测量数据序列
@@ -376,7 +376,7 @@ namespace WatchBPOfficeLibrary.Patient
             }
 
             // AFIB devices show no ABI readings. Other devices show at most the 6 newest ABI rows.
-            if (deviceName != ProgramSetting.DeviceVerEnum.AFIB) {
+            if (deviceName != ProgramSetting.DeviceVerEnum.Afib) {
                 var abiData = LoadRecordToDataTableByID(ID, "ABIData");
                 if (abiData.Rows.Count > 0) {
                     string t = abiData.Rows[abiData.Rows.Count - 1]["Remark"].ToString();

@@ -84,7 +84,7 @@ namespace WatchBPOfficeLibrary.Patient
 							// A BP reading fills the left-arm columns and puts "---" in the
 							// right-arm ones. Any other measure type fills the right-arm columns
 							// and blanks the left.
-							if (data.MeasureType == Data.MeasureTypesEnum.BP)
+							if (data.MeasureType == Data.MeasureTypesEnum.Central_LArm)
 							{
 								// A reading tagged "end" is the last of a series. It is stored
 								// like any other reading, and then a second row with Item "Avg."
@@ -172,7 +172,7 @@ namespace WatchBPOfficeLibrary.Patient
 
 						case "2":
 							tableName = "CentralData";
-							if (data.MeasureType == Data.MeasureTypesEnum.BP)
+							if (data.MeasureType == Data.MeasureTypesEnum.Central_LArm)
 							{
 								if (data.Tag != "end")
 								{
@@ -321,7 +321,7 @@ namespace WatchBPOfficeLibrary.Patient
 					{
 						case "4":
 							tableName = "RoutineData";
-							if (data.MeasureType == Data.MeasureTypesEnum.BP)
+							if (data.MeasureType == Data.MeasureTypesEnum.Central_LArm)
 							{
 
 								if (data.Tag != "end")
@@ -391,7 +391,7 @@ namespace WatchBPOfficeLibrary.Patient
 							break;
 						case "2":
 							tableName = "CentralData";
-							if (data.MeasureType == Data.MeasureTypesEnum.BP)
+							if (data.MeasureType == Data.MeasureTypesEnum.Central_LArm)
 							{
 
 								if (data.Tag != "end")

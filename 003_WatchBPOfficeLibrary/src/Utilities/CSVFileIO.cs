@@ -33,8 +33,8 @@ namespace WatchBPOfficeLibrary.Utilities
 
             switch (curDevice)
             {
-                case DeviceVerEnum.Central: exportData = new CentralExportData(programSetting);break;
-                case DeviceVerEnum.AFIB: exportData = new AfibExportData(programSetting); break;
+                case DeviceVerEnum.Central_Recoder: exportData = new CentralExportData(programSetting);break;
+                case DeviceVerEnum.Afib: exportData = new AfibExportData(programSetting); break;
                 default: exportData = new ABIExportData(programSetting); break;
             }
 

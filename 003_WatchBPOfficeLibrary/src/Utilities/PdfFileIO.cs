@@ -8,6 +8,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Drawing;
 using WatchBPOffice;
+using Decode = WatchBPOffice.Decode;
 using Image = iTextSharp.text.Image;
 using Font = iTextSharp.text.Font;
 
@@ -56,17 +57,17 @@ namespace WatchBPOfficeLibrary.Utilities
         /// <summary>
         /// Arial 12紅色
         /// </summary>
-        protected Font red_Arial12Bold = new Font(iTextSharp.text.FontFactory.GetFont("Arial", BaseFont.IDENTITY_H, 12, iTextSharp.text.Font.BOLD, BaseColor.RED));
+        protected Font red_Arial12Bold = new Font(iTextSharp.text.FontFactory.GetFont("Arial", BaseFont.IDENTITY_H, 12, iTextSharp.text.Font.BOLD, BaseColor.Red));
         
         /// <summary>
         /// Arial 12白色
         /// </summary>
-        protected Font white_Arial12Bold = new Font(iTextSharp.text.FontFactory.GetFont("Arial", BaseFont.IDENTITY_H, 12, iTextSharp.text.Font.BOLD, BaseColor.WHITE)); //設定 字型
+        protected Font white_Arial12Bold = new Font(iTextSharp.text.FontFactory.GetFont("Arial", BaseFont.IDENTITY_H, 12, iTextSharp.text.Font.BOLD, BaseColor.White)); //設定 字型
 
         /// <summary>
         /// Arial 9白色
         /// </summary>
-        protected Font white_arial9Bold = new Font(bf, 9, Font.BOLD, BaseColor.WHITE);
+        protected Font white_arial9Bold = new Font(bf, 9, Font.BOLD, BaseColor.White);
 
         /// <summary>
         /// 語言載入語
@@ -519,7 +520,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
                     // A row whose Remark is of another type keeps its number but leaves the other
                     // cells empty; the slot is not handed to an older row.
-                    if (tmpType == Decode.Data.MeasureTypesEnum.AnkleRight.ToString() || tmpType == Decode.Data.MeasureTypesEnum.BrachialRight.ToString())
+                    if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString())
                     {
                         if (i == 3)
                         {
@@ -600,7 +601,7 @@ namespace WatchBPOfficeLibrary.Utilities
             // PdfPCells with their own top border.
             tblRightABI.DefaultCell.Border = PdfPCell.TOP_BORDER;
 
-            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.AnkleRight.ToString(), Decode.Data.MeasureTypesEnum.BrachialRight.ToString());
+            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString(), Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString());
             cell = new PdfPCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
             cell.Colspan = 2;
             cell.Border = PdfPCell.TOP_BORDER;
@@ -689,7 +690,7 @@ namespace WatchBPOfficeLibrary.Utilities
                 {
                     tmpType = abiData.Rows[count - i]["Remark"].ToString();
 
-                    if (tmpType == Decode.Data.MeasureTypesEnum.AnkleLeft.ToString() || tmpType == Decode.Data.MeasureTypesEnum.BrachialLeft.ToString())
+                    if (tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString())
                     {
                         if (i == 3)
                         {
@@ -759,7 +760,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
             tblLeftABI.DefaultCell.Border = PdfPCell.TOP_BORDER;
 
-            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.AnkleLeft.ToString(), Decode.Data.MeasureTypesEnum.BrachialLeft.ToString());
+            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString(), Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString());
             cell = new PdfPCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
             cell.Colspan = 2;
             cell.Border = PdfPCell.TOP_BORDER;
@@ -854,7 +855,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
                     // Rows whose Remark is BrachialRight or BrachialLeft fill this table, and
                     // their LSys, LDia, LMAP and LPP columns are shown.
-                    if (tmpType == Decode.Data.MeasureTypesEnum.BrachialRight.ToString() || tmpType == Decode.Data.MeasureTypesEnum.BrachialLeft.ToString())
+                    if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString())
                     {
                         if (i == 3)
                         {
@@ -921,7 +922,7 @@ namespace WatchBPOfficeLibrary.Utilities
             tblRightBrachial.DefaultCell.Border = PdfPCell.TOP_BORDER;
             // Averages the same two Remark types that are listed above, over the last three rows
             // only.
-            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.BrachialRight.ToString(), Decode.Data.MeasureTypesEnum.BrachialLeft.ToString());
+            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString(), Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString());
 
             tblRightBrachial.AddCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
 
@@ -1027,7 +1028,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
                     // Rows whose Remark is AnkleRight or AnkleLeft fill this table, and their
                     // LSys, LDia, LMAP and LPP columns are shown.
-                    if (tmpType == Decode.Data.MeasureTypesEnum.AnkleRight.ToString() || tmpType == Decode.Data.MeasureTypesEnum.AnkleLeft.ToString())
+                    if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString())
                     {
                         if (i == 3)
                         {
@@ -1091,7 +1092,7 @@ namespace WatchBPOfficeLibrary.Utilities
             tblLeftBrachial.DefaultCell.Border = PdfPCell.TOP_BORDER;
 
             // Averages the AnkleRight and AnkleLeft rows, the same set listed above.
-            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.AnkleRight.ToString(), Decode.Data.MeasureTypesEnum.AnkleLeft.ToString());
+            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString(), Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString());
 
             tblLeftBrachial.AddCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
 
@@ -1216,7 +1217,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
                     // Rows whose Remark is BrachialRight or AnkleRight fill this table, showing
                     // the RSys, RDia, RMAP, RPP and Pulse columns.
-                    if (tmpType == Decode.Data.MeasureTypesEnum.BrachialRight.ToString() || tmpType == Decode.Data.MeasureTypesEnum.AnkleRight.ToString())
+                    if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString())
                     {
                         if (i == 3)
                         {
@@ -1280,7 +1281,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
             tblRightAnkle.DefaultCell.Border = PdfPCell.TOP_BORDER;
 
-            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.BrachialRight.ToString(), Decode.Data.MeasureTypesEnum.AnkleRight.ToString());
+            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString(), Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString());
 
             tblRightAnkle.AddCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
             // Here the zero check reads Avg_L_Sys; with no matching row every average is zero, so
@@ -1400,7 +1401,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
                     // Rows whose Remark is BrachialLeft or AnkleLeft fill this table, showing the
                     // RSys, RDia, RMAP, RPP and Pulse columns.
-                    if (tmpType == Decode.Data.MeasureTypesEnum.BrachialLeft.ToString() || tmpType == Decode.Data.MeasureTypesEnum.AnkleLeft.ToString())
+                    if (tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString())
                     {
                         if (i == 3)
                         {
@@ -1465,7 +1466,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
             tblLeftAnkle.DefaultCell.Border = PdfPCell.TOP_BORDER;
 
-            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.BrachialLeft.ToString(), Decode.Data.MeasureTypesEnum.AnkleLeft.ToString());
+            temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString(), Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString());
             
             tblLeftAnkle.AddCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
             // With no matching row every average is zero, so the check on Avg_L_Sys turns the
@@ -1661,7 +1662,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
                 // 9-point red to match the size of the black data cells, unlike the 12-point
                 // red_Arial12Bold.
-                Font font = new Font(iTextSharp.text.FontFactory.GetFont("Arial", BaseFont.IDENTITY_H, 9, iTextSharp.text.Font.BOLD,BaseColor.RED));
+                Font font = new Font(iTextSharp.text.FontFactory.GetFont("Arial", BaseFont.IDENTITY_H, 9, iTextSharp.text.Font.BOLD,BaseColor.Red));
 
                 if (IAD == IADEnum.left)
                 {
