@@ -107,15 +107,14 @@ namespace WatchBPOffice
 
         /// <summary>
         /// Events reach the form through the synchronization context of the thread that registers
-        /// its handle. A device already attached is reported at once.
+        /// its handle. A device already attached is reported by the first check.
         /// </summary>
         public void RegisterHandle(IntPtr handle)
         {
             context = SynchronizationContext.Current;
             if (pollTimer == null)
             {
-                CheckDevice(false);
-                pollTimer = new System.Threading.Timer(state => CheckDevice(true), null, PollInterval, PollInterval);
+                pollTimer = new System.Threading.Timer(state => CheckDevice(), null, 0, PollInterval);
             }
         }
 
@@ -156,7 +155,7 @@ namespace WatchBPOffice
             }
         }
 
-        private void CheckDevice(bool raiseLater)
+        private void CheckDevice()
         {
             string file = Environment.GetEnvironmentVariable(DeviceFileVariable);
             bool present = !string.IsNullOrEmpty(file) && File.Exists(file);
@@ -172,10 +171,7 @@ namespace WatchBPOffice
                 }
             }
             EventHandler handler = present ? SpecifiedDeviceArrived : SpecifiedDeviceRemoved;
-            if (raiseLater)
-                Post(() => handler?.Invoke(this, EventArgs.Empty));
-            else
-                handler?.Invoke(this, EventArgs.Empty);
+            Post(() => handler?.Invoke(this, EventArgs.Empty));
         }
 
         private List<string> ReadLines()

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using WatchBPOffice.Decode;
+using WatchBPOfficeLibrary;
+using WatchBPOfficeLibrary.Patient;
+using WatchBPOfficeLibrary.Setting;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WatchBPOffice.Tests
+{
+    /// <summary>
+    /// Each test runs in a fresh working folder, where the code's c:\Vallerix\... names become
+    /// files, with the AppManager state the program sets up at start.
+    /// </summary>
+    public abstract class TestFolder : IDisposable
+    {
+        private readonly string previous = Environment.CurrentDirectory;
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), "watchbp-" + Guid.NewGuid().ToString("N"));
+
+        protected TestFolder()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.CurrentDirectory = folder;
+            Directory.CreateDirectory("c:\\Vallerix\\WatchBPOffice\\");
+            AppManager.programSetting = new ProgramSetting();
+            AppManager.infoManager = new InfoManager(AppManager.currentDB);
+            AppManager.dataManager = new DataManager(AppManager.currentDB);
+            AppManager.currentData.Clear();
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            try { Directory.Delete(folder, true); } catch (Exception) { }
+        }
+
+        protected static Info NewPatient(string id, string physicianId = "D1")
+        {
+            Info info = new Info { Id = id, Name = "Anna", Surname = "Nowak", Sex = "female", DOB = "05/07/1980" };
+            info.Physician = new Physician { Id = physicianId, Name = "Jan", Surname = "Kowalski" };
+            return info;
+        }
+
+        /// <summary>
+        /// A reading as the device sends it, stamped as mainFrm stamps it.
+        /// </summary>
+        protected static Data Reading(string id, Data.MeasureTypesEnum type, string mode, int times, int lSys, int lDia, int rSys, int rDia, string date)
+        {
+            Data data = new Data { ID = id, MeasureType = type, Date = date, Pulse = "70" };
+            data.Index.Mode = mode;
+            data.Index.MeasureTimes = times.ToString();
+            data.Index.Afib = "0";
+            data.L_Sys = lSys.ToString(); data.L_Dia = lDia.ToString(); data.L_MAP = ((lSys + 2 * lDia) / 3).ToString(); data.L_PP = (lSys - lDia).ToString();
+            data.R_Sys = rSys.ToString(); data.R_Dia = rDia.ToString(); data.R_MAP = ((rSys + 2 * rDia) / 3).ToString(); data.R_PP = (rSys - rDia).ToString();
+            return data;
+        }
+    }
+}
