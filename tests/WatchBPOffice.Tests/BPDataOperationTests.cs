@@ -11,6 +11,7 @@ namespace WatchBPOffice.Tests
         private static Data Central(int times, int sys, int dia, string cSys, string cDia, string cPP)
         {
             Data data = Reading("P1", Data.MeasureTypesEnum.Central_LArm, "2", times, sys, dia, 0, 0, "2026/12/01 10:00:0" + times);
+            data.R_CBP = null;
             data.L_CBP = cSys; data.L_cDia = cDia; data.L_CPP = cPP;
             return data;
         }

@@ -54,6 +54,7 @@ namespace WatchBPOffice.Tests
             data.Index.Afib = "0";
             data.L_Sys = lSys.ToString(); data.L_Dia = lDia.ToString(); data.L_MAP = ((lSys + 2 * lDia) / 3).ToString(); data.L_PP = (lSys - lDia).ToString();
             data.R_Sys = rSys.ToString(); data.R_Dia = rDia.ToString(); data.R_MAP = ((rSys + 2 * rDia) / 3).ToString(); data.R_PP = (rSys - rDia).ToString();
+            data.L_CBP = data.R_CBP = (lSys - 10).ToString(); data.L_cDia = data.R_cDia = lDia.ToString(); data.L_CPP = data.R_CPP = (lSys - 10 - lDia).ToString();
             return data;
         }
     }
