@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using WatchBPOffice.Decode;
 using WatchBPOfficeLibrary;
 using WatchBPOfficeLibrary.Patient;
@@ -41,6 +45,46 @@ namespace WatchBPOffice.Tests
             Info info = new Info { Id = id, Name = "Anna", Surname = "Nowak", Sex = "female", DOB = "05/07/1980" };
             info.Physician = new Physician { Id = physicianId, Name = "Jan", Surname = "Kowalski" };
             return info;
+        }
+
+        /// <summary>
+        /// Runs the action and answers each message box it opens, returning their texts.
+        /// </summary>
+        protected static List<string> Answer(DialogResult answer, Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// Calls a private member of a form or control, as its event would.
+        /// </summary>
+        protected static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        protected static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         /// <summary>
