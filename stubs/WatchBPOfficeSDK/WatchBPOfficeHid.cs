@@ -302,12 +302,19 @@ namespace WatchBPOffice
             MsgReceived?.Invoke(this, new MsgEventArgs() { Msg = msg, rawData = raw });
         }
 
+        /// <summary>
+        /// Like a window message, an event posted to a window that is gone is dropped.
+        /// </summary>
         private void Post(Action action)
         {
-            if (context != null)
-                context.Post(state => action(), null);
-            else
-                ThreadPool.QueueUserWorkItem(state => action());
+            try
+            {
+                if (context != null)
+                    context.Post(state => action(), null);
+                else
+                    ThreadPool.QueueUserWorkItem(state => action());
+            }
+            catch (InvalidOperationException) { }
         }
     }
 }

@@ -32,9 +32,12 @@ namespace WatchBPOffice.Tests
             AppManager.infoManager = new InfoManager(AppManager.currentDB);
             AppManager.dataManager = new DataManager(AppManager.currentDB);
             AppManager.currentData.Clear();
+            AppManager.CentralMeasureTimes = 2;
+            AppManager.ScreenMeasureTimes = 3;
+            AppManager.isCentral2plus1 = false;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Environment.CurrentDirectory = previous;
             try { Directory.Delete(folder, true); } catch (Exception) { }

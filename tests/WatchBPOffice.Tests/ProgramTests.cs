@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using WatchBP_Analyzer_Office;
+using WatchBPOffice.Decode;
+using WatchBPOfficeControl;
+using WatchBPOfficeLibrary;
+using WatchBPOfficeLibrary.Setting;
+using WatchBPOfficeLibrary.Utilities;
+using Xunit;
+
+namespace WatchBPOffice.Tests
+{
+    /// <summary>
+    /// The program as the README's start command runs it: mainFrm shown, the device stand-in
+    /// playing a device file of the test's own.
+    /// </summary>
+    public class ProgramTests : TestFolder
+    {
+        private readonly string deviceFile;
+        private mainFrm form;
+
+        public ProgramTests()
+        {
+            File.Copy(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "ARIALUNI.TTF"), "C:\\Windows\\Fonts\\ARIALUNI.TTF");
+            deviceFile = Path.Combine(folder, "device.txt");
+            Environment.SetEnvironmentVariable("WATCHBP_DEVICE_FILE", deviceFile);
+        }
+
+        public override void Dispose()
+        {
+            if (form != null && !form.IsDisposed)
+                Answer(DialogResult.No, () => form.Close());
+            base.Dispose();
+        }
+
+        private static void Pump(Func<bool> done, int seconds = 15)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > until)
+                    throw new TimeoutException();
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Starts the program with the device file attached and waits until the device is ready.
+        /// </summary>
+        private void StartWithDevice(string device)
+        {
+            File.WriteAllText(deviceFile, device);
+            form = new mainFrm();
+            Answer(DialogResult.OK, () =>
+            {
+                form.Show();
+                Pump(() => AppManager.programSetting.DeviceVer != ProgramSetting.DeviceVerEnum.Not_Detect && !Control<System.Windows.Forms.Timer>("timer1").Enabled && !Control<System.Windows.Forms.Timer>("timer2").Enabled);
+            });
+        }
+
+        private T Control<T>(string name)
+        {
+            return Field<T>(form, name);
+        }
+
+        [Theory]
+        [InlineData("BT040", ProgramSetting.DeviceVerEnum.Central_Recoder, typeof(CentralPdfFileIO), true, 9)]
+        [InlineData("BT032", ProgramSetting.DeviceVerEnum.Afib, typeof(AfibPdfFileIO), false, 7)]
+        [InlineData("BT020", ProgramSetting.DeviceVerEnum.ABI_V2, typeof(ABIPdfFileIO), true, 7)]
+        public void DeviceVersionChoosesReportModesAndColumnsAndUnplugDisconnects(string version, ProgramSetting.DeviceVerEnum device, Type report, bool abiOffered, int centralColumns)
+        {
+            StartWithDevice("version " + version + "\n120/80 70 c110/80\n");
+
+            Assert.Equal(device, AppManager.programSetting.DeviceVer);
+            Assert.IsType(report, AppManager.pdfFileIO);
+            Assert.Equal(abiOffered, Field<RadioButton>(Control<ABIModeControl>("abiModeControl1"), "rb_RightAnkleRightBrachial").Enabled);
+            Assert.Equal(device == ProgramSetting.DeviceVerEnum.ABI_V2, Control<ABIModeControl>("abiModeControl1").IsABIMode);
+            Assert.Equal(centralColumns, Field<ListView>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "listView_central").Columns.Count);
+
+            File.Delete(deviceFile);
+            Pump(() => Control<Label>("lb_status").Text == AppManager.programSetting.language.GetString(LanguageManager.UITitle.StatusDisconnect));
+            Assert.False(Control<Button>("btn_measure").Enabled);
+        }
+    
+        private void SelectPatient()
+        {
+            AppManager.infoManager.SaveRecordToDB(NewPatient("P1"));
+            Control<PatientInfoControl>("patientInfoControl1").UpdatePatientInfoListView(AppManager.programSetting);
+            AppManager.infoManager.CurrentPatient = AppManager.infoManager.GetInfo("P1");
+        }
+
+        /// <summary>
+        /// Presses Measure and answers every question with yes until the series is saved or, for
+        /// a series abandoned after device errors, until the buttons are back.
+        /// </summary>
+        private List<string> MeasureAndSave()
+        {
+            return Answer(DialogResult.Yes, () =>
+            {
+                Assert.True(Control<Button>("btn_measure").Enabled, "measure enabled");
+                Call(form, "btn_measure_Click", form, EventArgs.Empty);
+                Assert.True(Control<Button>("btn_stop").Enabled, "stop enabled");
+                Pump(() => !Control<Button>("btn_stop").Enabled && AppManager.currentData.Count == 0, 30);
+            });
+        }
+
+        private string[] Items(string table)
+        {
+            return AppManager.dataManager.LoadRecordToDataTableByID("P1", table).Rows.Cast<DataRow>().Select(r => r["Item"].ToString()).ToArray();
+        }
+
+        [Theory]
+        [InlineData("rb_central1Times", "128/82 70 c118/83\n140/90 70 c130/91\n", new[] { "1", "Avg." })]
+        [InlineData("rb_central2Times", "128/82 70 c118/83\n140/90 70 c130/91\n", new[] { "1", "2", "Avg." })]
+        [InlineData("rb_central2Plus1", "128/82 70 c118/83\n131/85 72 c120/84\n", new[] { "1", "2", "Avg." })]
+        [InlineData("rb_central2Plus1", "128/82 70 c118/83\n134/80 72 c120/84\n126/80 69 c116/81\n", new[] { "1", "2", "3", "Avg." })]
+        [InlineData("rb_central2Plus1", "128/82 70 c118/83 afib\n129/83 72 c120/84\n126/80 69 cEr\n", new[] { "1", "2", "3", "Avg." })]
+        [InlineData("rb_central3Times", "128/82 70 c118/83\n131/85 72 c120/84\n126/80 69 c116/81\n", new[] { "1", "2", "3", "Avg." })]
+        public void CentralSeriesTakesTheReadingsItsCountAndThe2Plus1RuleAsk(string count, string readings, string[] items)
+        {
+            StartWithDevice("version BT040\n" + readings.Replace("\\n", "\n"));
+            SelectPatient();
+            CentralRoutineModeControl central = Control<CentralRoutineModeControl>("centralRoutineModeControl1");
+            Field<RadioButton>(central, count).Checked = true;
+            Field<RadioButton>(central, "rb_centralRight").Checked = true;
+
+            List<string> messages = MeasureAndSave();
+
+            Assert.Equal(items, Items("CentralData"));
+            DataTable rows = AppManager.dataManager.LoadRecordToDataTableByID("P1", "CentralData");
+            Assert.Equal("---", rows.Rows[0]["LSys"].ToString());
+            Assert.Equal("128", rows.Rows[0]["RSys"].ToString());
+            Assert.Contains(messages, m => m.Contains("P1ReportCentral.pdf") && m.Contains("P1RecordHistoryCentral.csv"));
+            Assert.True(File.Exists(FileIO.path + "\\P1RecordHistoryCentral.csv"));
+            Assert.True(File.Exists(Path.Combine(FileIO.path, "P1ReportCentral.pdf")));
+        }
+    }
+}
