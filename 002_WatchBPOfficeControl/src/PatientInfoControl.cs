@@ -161,7 +161,7 @@ namespace WatchBPOfficeControl
                 DataTable latestData = AppManager.dataManager.GetLatestData(info.Id, AppManager.programSetting.DeviceVer);
                 AppManager.pdfFileIO.CreateReport(Path.Combine(FileIO.path, fileName), autoOpen, latestData, info);
             }
-            catch (IOException e)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
                 if (showError)
                     MessageBox.Show(e.Message);

@@ -140,5 +140,101 @@ namespace WatchBPOffice.Tests
             Assert.True(File.Exists(FileIO.path + "\\P1RecordHistoryCentral.csv"));
             Assert.True(File.Exists(Path.Combine(FileIO.path, "P1ReportCentral.pdf")));
         }
+    
+        [Fact]
+        public void ScreeningSeriesAveragesBothArmsAndMarksTheInterArmDifference()
+        {
+            StartWithDevice("version BT032\n150/100 120/80 71 afib\n152/98 126/84 70\n148/96 124/82 69\n");
+            SelectPatient();
+            ScreenModeControl screen = Control<ScreenModeControl>("screenModeControl1");
+            Field<RadioButton>(screen, "rb_screen").Checked = true;
+            Assert.Equal(Data.MeasureTypesEnum.UpperArm, AppManager.CurrentMeasureMode);
+
+            MeasureAndSave();
+
+            DataTable rows = AppManager.dataManager.LoadRecordToDataTableByID("P1", "ScreenData");
+            Assert.Equal(new[] { "1", "2", "3", "Avg." }, rows.Rows.Cast<DataRow>().Select(r => r["Item"].ToString()));
+            Assert.Equal(new[] { "150", "120", "30", "20", "1" }, new[] { "LSys", "RSys", "sIAD", "dIAD", "Remark" }.Select(c => rows.Rows[0][c].ToString()));
+            DataRow average = rows.Rows[3];
+            Assert.Equal(new[] { "150", "98", "123", "82", "27", "16", "" }, new[] { "LSys", "LDia", "RSys", "RDia", "sIAD", "dIAD", "Remark" }.Select(c => average[c].ToString()));
+            ListViewItem shown = Field<ListView>(screen, "listView_screen").Items[3];
+            Assert.Equal(System.Drawing.Color.Red, shown.SubItems[12].ForeColor);
+            Assert.Equal(System.Drawing.Color.Red, shown.SubItems[2].ForeColor);
+            Assert.True(File.Exists(Path.Combine(FileIO.path, "P1AFIBReport.pdf")));
+        }
+
+        [Fact]
+        public void AbiReadingOfEachLimbPairIsSavedWithItsPair()
+        {
+            StartWithDevice("version BT020\n128/82 140/84 70\n");
+            SelectPatient();
+            ABIModeControl abi = Control<ABIModeControl>("abiModeControl1");
+            string[] pairs = { "rb_LeftAnkleLeftBrachial", "rb_LeftAnkleRightBrachial", "rb_RightAnkleRightBrachial", "rb_RightAnkleLeftBrachial" };
+            foreach (string pair in pairs)
+            {
+                Field<RadioButton>(abi, pair).Checked = true;
+                MeasureAndSave();
+            }
+
+            DataTable rows = AppManager.dataManager.LoadRecordToDataTableByID("P1", "ABIData");
+            Assert.Equal(pairs.Select(p => p.Substring(3)), rows.Rows.Cast<DataRow>().Select(r => r["Remark"].ToString()));
+            Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(new[] { "128", "140", "1.09", "ABI_V2" }, new[] { "LSys", "RSys", "AbiIndex", "DeviceVer" }.Select(c => r[c].ToString())));
+        }
+
+        [Fact]
+        public void StopEndsTheSeriesWithTheReadingsTaken()
+        {
+            StartWithDevice("version BT040\n128/82 70 c118/83\n131/85 72 c120/84\n126/80 69 c116/81\n");
+            SelectPatient();
+            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central3Times").Checked = true;
+
+            Answer(DialogResult.Yes, () =>
+            {
+                Call(form, "btn_measure_Click", form, EventArgs.Empty);
+                Pump(() => AppManager.currentData.Count == 2);
+                Control<Button>("btn_stop").PerformClick();
+                Pump(() => AppManager.currentData.Count == 0);
+            });
+
+            Assert.Equal(new[] { "1", "2", "Avg." }, Items("CentralData"));
+            Assert.Equal("130", AppManager.dataManager.LoadRecordToDataTableByID("P1", "CentralData").Rows[2]["LSys"].ToString());
+        }
+
+        [Fact]
+        public void DeviceErrorsAbandonTheSeriesWithTheirMessage()
+        {
+            StartWithDevice("version BT040\n128/82 70 c118/83\nerror 0B\nerror 0B\nerror 0B\n");
+            SelectPatient();
+            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central3Times").Checked = true;
+
+            List<string> messages = MeasureAndSave();
+
+            Assert.Contains(AppManager.programSetting.language.GetString(LanguageManager.UITitle.DeviceTimeoutMsg), messages);
+            Assert.Empty(Items("CentralData"));
+            Assert.Equal(0, Control<CentralRoutineModeControl>("centralRoutineModeControl1").DataCount);
+        }
+
+        [Fact]
+        public void FailedSaveIsOfferedAgainAndWritesTheReadingsOnce()
+        {
+            StartWithDevice("version BT040\n128/82 70 c118/83\n");
+            SelectPatient();
+            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central1Times").Checked = true;
+            Directory.CreateDirectory(Path.Combine(FileIO.path, "P1ReportCentral.pdf"));
+
+            List<string> messages = Answer(DialogResult.Yes, () =>
+            {
+                Call(form, "btn_measure_Click", form, EventArgs.Empty);
+                Pump(() => !Control<Button>("btn_stop").Enabled && Control<Button>("btn_save").Enabled);
+            });
+            Assert.Contains(AppManager.programSetting.language.GetString(LanguageManager.UITitle.SaveErrorMsg), messages);
+            Assert.True(Control<Button>("btn_save").Enabled);
+
+            Directory.Delete(Path.Combine(FileIO.path, "P1ReportCentral.pdf"));
+            messages = Answer(DialogResult.OK, () => Control<Button>("btn_save").PerformClick());
+            Assert.Contains(messages, m => m.Contains("P1ReportCentral.pdf"));
+            Assert.False(Control<Button>("btn_save").Enabled);
+            Assert.Equal(new[] { "1", "Avg." }, Items("CentralData"));
+        }
     }
 }
