@@ -9,6 +9,7 @@ using WatchBP_Analyzer_Office;
 using WatchBPOffice.Decode;
 using WatchBPOfficeControl;
 using WatchBPOfficeLibrary;
+using WatchBPOfficeLibrary.Patient;
 using WatchBPOfficeLibrary.Setting;
 using WatchBPOfficeLibrary.Utilities;
 using Xunit;
@@ -235,6 +236,60 @@ namespace WatchBPOffice.Tests
             Assert.Contains(messages, m => m.Contains("P1ReportCentral.pdf"));
             Assert.False(Control<Button>("btn_save").Enabled);
             Assert.Equal(new[] { "1", "Avg." }, Items("CentralData"));
+        }
+    
+        private void Restart(string device)
+        {
+            Answer(DialogResult.No, () => form.Close());
+            form.Dispose();
+            StartWithDevice(device);
+        }
+
+        [Fact]
+        public void LanguageAndSettingsAreKeptAfterClosingAndStartingAgain()
+        {
+            StartWithDevice("version BT020\n128/82 140/84 70\n");
+            SelectPatient();
+            Call(form, "LanguageMenuItem_Click", Control<ToolStripMenuItem>("menuItem_Polish"), EventArgs.Empty);
+            Assert.Equal("Zamknij", Control<Button>("btn_close").Text);
+            Assert.Equal("ID pacjenta", Field<ColumnHeader>(Control<PatientInfoControl>("patientInfoControl1"), "cH_id").Text);
+            Field<CheckBox>(Control<ScreenModeControl>("screenModeControl1"), "checkBox_hide").Checked = true;
+
+            Restart("version BT020\n");
+
+            Assert.True(Control<ToolStripMenuItem>("menuItem_Polish").Checked);
+            Assert.Equal("Zamknij", Control<Button>("btn_close").Text);
+            Assert.Equal(LanguageManager.CultureEnum.pl_PL, AppManager.programSetting.language.Cul);
+            Assert.True(Field<CheckBox>(Control<ScreenModeControl>("screenModeControl1"), "checkBox_hide").Checked);
+            Assert.Equal(new[] { "D1", "Jan", "Kowalski" }, new[] { AppManager.programSetting.physicianId, AppManager.programSetting.physicianName, AppManager.programSetting.physicianSurname });
+            Assert.True(AppManager.programSetting.UsedBefore);
+        }
+
+        [Fact]
+        public void OldProfileAndHistoryFilesAreTakenIntoTheDatabaseOnce()
+        {
+            File.WriteAllText("c:\\Vallerix\\WatchBPOffice\\PatientProfile.txt", "P9\tAnna Nowak\tFemale\tx\t1980/05/07\tKowalski\n");
+            File.WriteAllText("c:\\Vallerix\\WatchBPOffice\\P9RecordHistoryCentral.txt", "header\n"
+                + "Routine mode\t2019/03/01 10:00:00\t1\t128\t82\t97\t46\t---\t---\t---\t---\t70\t---\t---\t---\t\t118\t83\t35\n"
+                + "Routine mode\t2019/03/01 10:01:00\t1\t---\t---\t---\t---\t131\t85\t100\t46\t72\t---\t---\t---\tAfib\t120\t84\t36\n");
+            File.WriteAllText("c:\\Vallerix\\WatchBPOffice\\P9RecordHistory.txt", "header\n"
+                + "ABI mode\t2019/03/02 10:00:00\t1\t128\t82\t97\t46\t140\t84\t103\t56\t70\t1.09\t---\t---\tLeft Ankle-Left Brachial\n");
+
+            StartWithDevice("version BT040\n");
+
+            Info patient = AppManager.infoManager.GetInfo("P9");
+            Assert.Equal(new[] { "Anna", "Nowak", "female", "1980/05/07", "Kowalski" }, new[] { patient.Name, patient.Surname, patient.Sex, patient.DOB, patient.Physician.Name });
+            DataTable central = AppManager.dataManager.LoadRecordToDataTableByID("P9", "CentralData");
+            Assert.Equal(new[] { "128", "---" }, central.Rows.Cast<DataRow>().Select(r => r["LSys"].ToString()));
+            Assert.Equal(new[] { "118", "120" }, central.Rows.Cast<DataRow>().Select(r => r["cSys"].ToString()));
+            Assert.Equal("1", central.Rows[1]["Remark"].ToString());
+            Assert.Equal("Empty", central.Rows[0]["DeviceVer"].ToString());
+            DataTable abi = AppManager.dataManager.LoadRecordToDataTableByID("P9", "ABIData");
+            Assert.Equal("LeftAnkleLeftBrachial", abi.Rows[0]["Remark"].ToString());
+
+            Restart("version BT040\n");
+
+            Assert.Equal(2, AppManager.dataManager.LoadRecordToDataTableByID("P9", "CentralData").Rows.Count);
         }
     }
 }

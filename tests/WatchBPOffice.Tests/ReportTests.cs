@@ -98,8 +98,13 @@ namespace WatchBPOffice.Tests
             Assert.Equal(device != ProgramSetting.DeviceVerEnum.Afib, text.Contains("1.09"));
         }
 
+        private static int Images(string pdf)
+        {
+            return System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf, System.Text.Encoding.GetEncoding("ISO-8859-1")), "/Subtype\\s*/Image").Count;
+        }
+
         [Fact]
-        public void UserLogoIsTakenOnlyFromAPicture()
+        public void UserLogoIsTakenOnlyFromAPictureAndShowsInTheNextReport()
         {
             PdfFileIO pdf = new ABIPdfFileIO(AppManager.programSetting);
             string picture = Path.Combine(folder, "logo.png");
@@ -107,9 +112,15 @@ namespace WatchBPOffice.Tests
             string notPicture = Path.Combine(folder, "logo.txt");
             File.WriteAllText(notPicture, "not a picture");
 
+            string report = Path.Combine(folder, "report.pdf");
+            pdf.CreateReport(report, false, AppManager.dataManager.GetLatestData("P1", ProgramSetting.DeviceVerEnum.ABI_V2), AppManager.infoManager.CurrentPatient);
+            int imagesWithout = Images(report);
+
             Assert.True(pdf.SetUserLogo(picture));
             Assert.False(pdf.SetUserLogo(notPicture));
             Assert.Equal(picture, pdf.userLogo.Url.LocalPath);
+            pdf.CreateReport(report, false, AppManager.dataManager.GetLatestData("P1", ProgramSetting.DeviceVerEnum.ABI_V2), AppManager.infoManager.CurrentPatient);
+            Assert.True(Images(report) > imagesWithout);
         }
     }
 }

@@ -38,7 +38,8 @@ namespace WatchBPOfficeLibrary.Utilities
             //pdf document
             Document document = new Document(PageSize.A4, 30f, 30f, 30f, 30f);
             // FileMode.Create overwrites any existing file at fileName.
-            using (PdfWriter writer = PdfWriter.GetInstance(document, new System.IO.FileStream(fileName, System.IO.FileMode.Create)))
+            using (System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+            using (PdfWriter writer = PdfWriter.GetInstance(document, stream))
             {
                 writer.PageEvent = new iTextReportEvent();
                 document.Open();  //開啟Document文件 

@@ -41,8 +41,8 @@ namespace WatchBPOfficeLibrary.Utilities
                           (iTextSharp.text.PageSize.A4, 30f, 30f, 30f, 30f);
 
             //Open the PDF document
-            using (PdfWriter writer = PdfWriter.GetInstance(report,
-                                        new FileStream(fileName, FileMode.Create)))
+            using (FileStream stream = new FileStream(fileName, FileMode.Create))
+            using (PdfWriter writer = PdfWriter.GetInstance(report, stream))
             {
                 writer.PageEvent = new iTextReportEvent(); // Set page event
                 report.Open();
