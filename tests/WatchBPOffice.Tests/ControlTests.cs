@@ -95,5 +95,38 @@ namespace WatchBPOffice.Tests
             patientList.UpdateFuncBTNRbStatus(ProgramSetting.Status.MeasureComplete);
             Assert.True(Field<Button>(patientList, "btn_add").Enabled);
         }
+    
+        [Fact]
+        public void EditedPhysicianNameReachesEveryPatientOfThatPhysician()
+        {
+            AddThroughDialog("P1", "Anna");
+            AddThroughDialog("P2", "Ewa");
+            using (PatientInfoFrm dialog = new PatientInfoFrm(AppManager.programSetting, AppManager.currentDB, AppManager.infoManager.GetInfo("P1")))
+            {
+                Field<TextBox>(dialog, "tb_name").Text = "Maria";
+                Field<ComboBox>(dialog, "cb_physicianName").Text = "Adam";
+                Assert.Equal(new[] { AppManager.programSetting.language.GetString(LanguageManager.UITitle.DB_UpdateToDatabaseSuccess) },
+                    Answer(DialogResult.OK, () => Call(dialog, "btn_patientInfoSave_Click", null, EventArgs.Empty)));
+            }
+
+            Assert.Equal("Maria", AppManager.infoManager.GetInfo("P1").Name);
+            Assert.Equal("Adam", AppManager.infoManager.GetInfo("P2").Physician.Name);
+        }
+
+        [Fact]
+        public void DeletingTheCurrentPatientRemovesItAndClearsTheSelection()
+        {
+            AddThroughDialog("P1", "Anna");
+            patientList.UpdatePatientInfoListView(AppManager.programSetting);
+            ListView list = Field<ListView>(patientList, "listView_patient");
+            list.Items[0].Selected = true;
+            Call(patientList, "listView_patient_SelectedIndexChanged", list, EventArgs.Empty);
+
+            Answer(DialogResult.Yes, () => Call(patientList, "btn_delete_Click", null, EventArgs.Empty));
+
+            Assert.Empty(list.Items);
+            Assert.Empty(AppManager.infoManager.LoadProfileToDataTable().Rows);
+            Assert.Null(AppManager.infoManager.CurrentPatient.Id);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.IO;
 using System.Threading;
@@ -290,6 +291,61 @@ namespace WatchBPOffice.Tests
             Restart("version BT040\n");
 
             Assert.Equal(2, AppManager.dataManager.LoadRecordToDataTableByID("P9", "CentralData").Rows.Count);
+        }
+    
+        [Theory]
+        [InlineData("btn_abi", ProgramSetting.DeviceVerEnum.ABI_V2)]
+        [InlineData(null, ProgramSetting.DeviceVerEnum.Not_Detect)]
+        public void WithoutADeviceTheChosenVersionIsUsedAndNoChoiceCloses(string button, ProgramSetting.DeviceVerEnum device)
+        {
+            form = new mainFrm();
+            System.Windows.Forms.Timer choose = new System.Windows.Forms.Timer { Interval = 50 };
+            choose.Tick += (sender, e) =>
+            {
+                foreach (StartupFrm startup in Application.OpenForms.OfType<StartupFrm>().ToList())
+                {
+                    if (button == null)
+                        startup.Close();
+                    else
+                        Field<Button>(startup, button).PerformClick();
+                }
+            };
+            choose.Start();
+            List<string> messages = Answer(DialogResult.OK, () => form.Show());
+            choose.Dispose();
+
+            Assert.Equal(device, AppManager.programSetting.DeviceVer);
+            Assert.Equal(button == null, form.IsDisposed || !form.Visible);
+            if (button != null)
+            {
+                Assert.Equal(new[] { AppManager.programSetting.language.GetString(LanguageManager.UITitle.ShowDeviceNotFindMsg) }, messages);
+                Assert.IsType<ABIPdfFileIO>(AppManager.pdfFileIO);
+                Assert.True(Control<ABIModeControl>("abiModeControl1").IsABIMode);
+            }
+        }
+
+        [Fact]
+        public void ClickingTheCheckedAbiModeShowsItsLimbPicture()
+        {
+            StartWithDevice("version BT020\n");
+            RadioButton pair = Field<RadioButton>(Control<ABIModeControl>("abiModeControl1"), "rb_LeftAnkleRightBrachial");
+            pair.Checked = true;
+            Size shown = Size.Empty;
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
+            close.Tick += (sender, e) =>
+            {
+                foreach (ModePhoto photo in Application.OpenForms.OfType<ModePhoto>().ToList())
+                {
+                    shown = Field<PictureBox>(photo, "pictureBox_photo").Image.Size;
+                    photo.Close();
+                }
+            };
+            close.Start();
+            Call(Control<ABIModeControl>("abiModeControl1"), "rb_MouseClick", pair, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            close.Dispose();
+
+            Assert.Equal(WatchBPOfficeLibrary.Properties.Resources.Left_Ankle_Right_Brachial.Size, shown);
+            Assert.Equal(Data.MeasureTypesEnum.LeftAnkleRightBrachial, AppManager.CurrentMeasureMode);
         }
     }
 }
