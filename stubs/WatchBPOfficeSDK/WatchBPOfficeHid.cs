@@ -92,6 +92,7 @@ namespace WatchBPOffice
 
         private string sdkKey;
         private SynchronizationContext context;
+        private IntPtr window;
         private System.Threading.Timer pollTimer;
         private System.Threading.Timer readingTimer;
         private readonly object sync = new object();
@@ -112,6 +113,7 @@ namespace WatchBPOffice
         public void RegisterHandle(IntPtr handle)
         {
             context = SynchronizationContext.Current;
+            window = handle;
             if (pollTimer == null)
             {
                 pollTimer = new System.Threading.Timer(state => CheckDevice(), null, 0, PollInterval);
@@ -303,14 +305,14 @@ namespace WatchBPOffice
         }
 
         /// <summary>
-        /// Like a window message, an event posted to a window that is gone is dropped.
+        /// Like a window message, an event for a window that is gone is dropped.
         /// </summary>
         private void Post(Action action)
         {
             try
             {
                 if (context != null)
-                    context.Post(state => action(), null);
+                    context.Post(state => { if (Control.FromHandle(window) != null) action(); }, null);
                 else
                     ThreadPool.QueueUserWorkItem(state => action());
             }
