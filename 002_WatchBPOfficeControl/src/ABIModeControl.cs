@@ -218,7 +218,7 @@ namespace WatchBPOfficeControl
         }
         public void UpdateModeFunction(bool status)
         {
-            // Only Ver2 and Ver3 devices change the buttons here; other versions leave Enabled as
+            // Only ABI_V2 and Central_Recoder devices change the buttons here; other versions leave Enabled as
             // it was.
             if (AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.ABI_V2 || AppManager.programSetting.DeviceVer == ProgramSetting.DeviceVerEnum.Central_Recoder)
             {

@@ -48,7 +48,7 @@ namespace WatchBPOfficeControl
 
                 rb_centralLeft.Enabled = true;
                 // Checking Left here fires rb_arm_CheckedChanged, so turning central mode on
-                // always resets the arm to Left and writes Central_Left to AppManager before the
+                // always resets the arm to Left and writes Central_LArm to AppManager before the
                 // test below runs.
                 rb_centralLeft.Checked = true;
                 rb_centralRight.Enabled = true;
@@ -178,7 +178,7 @@ namespace WatchBPOfficeControl
 
         public void ChangeCentralColumnHeader(ProgramSetting.DeviceVerEnum currentDeviceName)
         {
-            // Columns are rebuilt when the argument is BP_9800A, or when the stored device version
+            // Columns are rebuilt when the argument is Central_Recoder, or when the stored device version
             // is not BP_9800A_HAC. Otherwise the existing headers are left in place.
             if (currentDeviceName == ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
@@ -393,7 +393,7 @@ namespace WatchBPOfficeControl
             rb_central.Enabled = status;
             rb_central1Times.Enabled = status;
             rb_central2Times.Enabled = status;
-            // For BP_9800A, 2+1 and 3 times are left as ChangeCentralRoutineModeByVer set them, so
+            // For Central_Recoder, 2+1 and 3 times are left as ChangeCentralRoutineModeByVer set them, so
             // enabling the panel does not re-enable them.
             if (AppManager.programSetting.DeviceVer != ProgramSetting.DeviceVerEnum.Central_Recoder)
             {
@@ -418,7 +418,7 @@ namespace WatchBPOfficeControl
                 rb_central3Times.Enabled = false;
                 rb_central2Times.Checked = true;
                 // The label is grayed by colour, not disabled, so UpdateModeFunction does not
-                // re-enable it for BP_9800A.
+                // re-enable it for Central_Recoder.
                 lb_central2plus1.ForeColor = Color.Gray;
             }
             else

@@ -118,31 +118,34 @@ namespace WatchBPOffice.Tests
         }
 
         [Theory]
-        [InlineData("rb_central1Times", "128/82 70 c118/83\n140/90 70 c130/91\n", new[] { "1", "Avg." })]
-        [InlineData("rb_central2Times", "128/82 70 c118/83\n140/90 70 c130/91\n", new[] { "1", "2", "Avg." })]
-        [InlineData("rb_central2Plus1", "128/82 70 c118/83\n131/85 72 c120/84\n", new[] { "1", "2", "Avg." })]
-        [InlineData("rb_central2Plus1", "128/82 70 c118/83\n134/80 72 c120/84\n126/80 69 c116/81\n", new[] { "1", "2", "3", "Avg." })]
-        [InlineData("rb_central2Plus1", "128/82 70 c118/83 afib\n129/83 72 c120/84\n126/80 69 cEr\n", new[] { "1", "2", "3", "Avg." })]
-        [InlineData("rb_central3Times", "128/82 70 c118/83\n131/85 72 c120/84\n126/80 69 c116/81\n", new[] { "1", "2", "3", "Avg." })]
-        public void CentralSeriesTakesTheReadingsItsCountAndThe2Plus1RuleAsk(string count, string readings, string[] items)
+        [InlineData("BT040", "rb_central1Times", "128/82 70 c118/83\n140/90 70 c130/91\n", new[] { "1", "Avg." })]
+        [InlineData("BT040", "rb_central2Times", "128/82 70 c118/83\n140/90 70 c130/91\n", new[] { "1", "2", "Avg." })]
+        [InlineData("BT032", "rb_central2Plus1", "128/82 70\n131/85 72\n", new[] { "1", "2", "Avg." })]
+        [InlineData("BT032", "rb_central2Plus1", "128/82 70\n134/80 72\n126/80 69\n", new[] { "1", "2", "3", "Avg." })]
+        [InlineData("BT032", "rb_central2Plus1", "128/82 70 afib\n129/83 72\n126/80 69\n", new[] { "1", "2", "3", "Avg." })]
+        [InlineData("BT032", "rb_central3Times", "128/82 70\n131/85 72\n126/80 69\n", new[] { "1", "2", "3", "Avg." })]
+        public void ArmSeriesTakesTheReadingsOfItsCountAndThe2Plus1Rule(string version, string count, string readings, string[] items)
         {
-            StartWithDevice("version BT040\n" + readings.Replace("\\n", "\n"));
+            StartWithDevice("version " + version + "\n" + readings);
             SelectPatient();
             CentralRoutineModeControl central = Control<CentralRoutineModeControl>("centralRoutineModeControl1");
-            Field<RadioButton>(central, count).Checked = true;
+            RadioButton choice = Field<RadioButton>(central, count);
+            Assert.True(choice.Enabled);
+            choice.Checked = true;
             Field<RadioButton>(central, "rb_centralRight").Checked = true;
 
             List<string> messages = MeasureAndSave();
 
-            Assert.Equal(items, Items("CentralData"));
-            DataTable rows = AppManager.dataManager.LoadRecordToDataTableByID("P1", "CentralData");
-            Assert.Equal("---", rows.Rows[0]["LSys"].ToString());
-            Assert.Equal("128", rows.Rows[0]["RSys"].ToString());
-            Assert.Contains(messages, m => m.Contains("P1ReportCentral.pdf") && m.Contains("P1RecordHistoryCentral.csv"));
-            Assert.True(File.Exists(FileIO.path + "\\P1RecordHistoryCentral.csv"));
-            Assert.True(File.Exists(Path.Combine(FileIO.path, "P1ReportCentral.pdf")));
+            bool isCentral = version == "BT040";
+            Assert.Equal(items, Items(isCentral ? "CentralData" : "RoutineData"));
+            DataTable rows = AppManager.dataManager.LoadRecordToDataTableByID("P1", isCentral ? "CentralData" : "RoutineData");
+            Assert.Equal(new[] { "---", "128", isCentral ? "118" : "---" }, new[] { "LSys", "RSys", "cSys" }.Select(c => rows.Rows[0][c].ToString()));
+            string report = isCentral ? "P1ReportCentral.pdf" : "P1AFIBReport.pdf", record = isCentral ? "P1RecordHistoryCentral.csv" : "P1RecordHistoryAFIB.csv";
+            Assert.Contains(messages, m => m.Contains(report) && m.Contains(record));
+            Assert.True(File.Exists(FileIO.path + "\\" + record));
+            Assert.True(File.Exists(Path.Combine(FileIO.path, report)));
         }
-    
+
         [Fact]
         public void ScreeningSeriesAveragesBothArmsAndMarksTheInterArmDifference()
         {
@@ -186,7 +189,7 @@ namespace WatchBPOffice.Tests
         [Fact]
         public void StopEndsTheSeriesWithTheReadingsTaken()
         {
-            StartWithDevice("version BT040\n128/82 70 c118/83\n131/85 72 c120/84\n126/80 69 c116/81\n");
+            StartWithDevice("version BT032\n128/82 70\n131/85 72\n126/80 69\n");
             SelectPatient();
             Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central3Times").Checked = true;
 
@@ -198,8 +201,8 @@ namespace WatchBPOffice.Tests
                 Pump(() => AppManager.currentData.Count == 0);
             });
 
-            Assert.Equal(new[] { "1", "2", "Avg." }, Items("CentralData"));
-            Assert.Equal("130", AppManager.dataManager.LoadRecordToDataTableByID("P1", "CentralData").Rows[2]["LSys"].ToString());
+            Assert.Equal(new[] { "1", "2", "Avg." }, Items("RoutineData"));
+            Assert.Equal("130", AppManager.dataManager.LoadRecordToDataTableByID("P1", "RoutineData").Rows[2]["LSys"].ToString());
         }
 
         [Fact]
@@ -207,7 +210,6 @@ namespace WatchBPOffice.Tests
         {
             StartWithDevice("version BT040\n128/82 70 c118/83\nerror 0B\nerror 0B\nerror 0B\n");
             SelectPatient();
-            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central3Times").Checked = true;
 
             List<string> messages = MeasureAndSave();
 

@@ -625,8 +625,8 @@ namespace WatchBPOfficeLibrary.Utilities
         /// <returns>回傳左側ABI數據</returns>
         protected PdfPTable GetLeftABITable(DataTable abiData, Document report)
         {
-            // Same layout and row rules as GetRightABITable, for rows whose Remark is AnkleLeft or
-            // BrachialLeft; only the table's horizontal alignment differs.
+            // Same layout and row rules as GetRightABITable, for rows whose Remark is LeftAnkleLeftBrachial or
+            // LeftAnkleRightBrachial; only the table's horizontal alignment differs.
             int count = abiData.Rows.Count;
 
             PdfPTable tblLeftABI = new PdfPTable(new float[] { 2, 5, 3 });
@@ -853,7 +853,7 @@ namespace WatchBPOfficeLibrary.Utilities
                 {
                     tmpType = abiData.Rows[count - i]["Remark"].ToString();
 
-                    // Rows whose Remark is BrachialRight or BrachialLeft fill this table, and
+                    // Rows whose Remark is RightAnkleRightBrachial or LeftAnkleRightBrachial fill this table, and
                     // their LSys, LDia, LMAP and LPP columns are shown.
                     if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString())
                     {
@@ -1026,7 +1026,7 @@ namespace WatchBPOfficeLibrary.Utilities
                 {
                     tmpType = abiData.Rows[count - i]["Remark"].ToString();
 
-                    // Rows whose Remark is AnkleRight or AnkleLeft fill this table, and their
+                    // Rows whose Remark is RightAnkleLeftBrachial or LeftAnkleLeftBrachial fill this table, and their
                     // LSys, LDia, LMAP and LPP columns are shown.
                     if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString())
                     {
@@ -1091,7 +1091,7 @@ namespace WatchBPOfficeLibrary.Utilities
 
             tblLeftBrachial.DefaultCell.Border = PdfPCell.TOP_BORDER;
 
-            // Averages the AnkleRight and AnkleLeft rows, the same set listed above.
+            // Averages the RightAnkleLeftBrachial and LeftAnkleLeftBrachial rows, the same set listed above.
             temp = CalAbiAvgType(abiData, Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString(), Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString());
 
             tblLeftBrachial.AddCell(new Phrase(new Paragraph(programSetting.language.GetString(LanguageManager.UITitle.pdf_average), pdfFonts.GetFont(9, true))));
@@ -1215,7 +1215,7 @@ namespace WatchBPOfficeLibrary.Utilities
                 {
                     tmpType = abiData.Rows[count - i]["Remark"].ToString();
 
-                    // Rows whose Remark is BrachialRight or AnkleRight fill this table, showing
+                    // Rows whose Remark is RightAnkleRightBrachial or RightAnkleLeftBrachial fill this table, showing
                     // the RSys, RDia, RMAP, RPP and Pulse columns.
                     if (tmpType == Decode.Data.MeasureTypesEnum.RightAnkleRightBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.RightAnkleLeftBrachial.ToString())
                     {
@@ -1399,7 +1399,7 @@ namespace WatchBPOfficeLibrary.Utilities
                 {
                     tmpType = abiData.Rows[count - i]["Remark"].ToString();
 
-                    // Rows whose Remark is BrachialLeft or AnkleLeft fill this table, showing the
+                    // Rows whose Remark is LeftAnkleRightBrachial or LeftAnkleLeftBrachial fill this table, showing the
                     // RSys, RDia, RMAP, RPP and Pulse columns.
                     if (tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleRightBrachial.ToString() || tmpType == Decode.Data.MeasureTypesEnum.LeftAnkleLeftBrachial.ToString())
                     {
@@ -2054,8 +2054,8 @@ namespace WatchBPOfficeLibrary.Utilities
         {
             // Only rows inside the last three rows of abiData are looked at, and of those only the
             // ones whose Remark equals type1 or type2 are averaged. The window of three counts
-            // every row, not just matching ones. For Remarks [AnkleRight, BrachialLeft,
-            // AnkleRight, AnkleRight] with type1 AnkleRight, rows 3, 2 and 1 are examined, two
+            // every row, not just matching ones. For Remarks [RightAnkleLeftBrachial, LeftAnkleRightBrachial,
+            // RightAnkleLeftBrachial, RightAnkleLeftBrachial] with type1 RightAnkleLeftBrachial, rows 3, 2 and 1 are examined, two
             // match, and the averages are over those two.
             Decode.Data avgData = null;
 
