@@ -136,7 +136,7 @@ namespace Hl7.Fhir.Serialization
                     else if (attribute.Choice || child.LocalName != attribute.Name)
                         continue;
 
-                    if (property.GetValue(result) is IList list && valueType.IsGenericType && valueType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+                    if (property.GetValue(result) is IList list)
                         list.Add(ReadValue(child, valueType.GetGenericArguments()[0]));
                     else
                         property.SetValue(result, ReadValue(child, valueType));
