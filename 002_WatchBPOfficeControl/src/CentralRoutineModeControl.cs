@@ -184,6 +184,7 @@ namespace WatchBPOfficeControl
             {
                 List<String> list_columnHeaderString = new List<string>
                     {
+                        AppManager.programSetting.language.GetString(LanguageManager.UITitle.Item),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanSys),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanDia),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanMAP),
@@ -191,17 +192,17 @@ namespace WatchBPOfficeControl
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanPulse),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_cSys),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_cDia),
-                        AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_cPP),
-                        AppManager.programSetting.language.GetString(LanguageManager.UITitle.Afib)
+                        AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_cPP)
                     };
 
-                // Clearing removes the designer's headers, including Item, so the row label lands
-                // in the first localized column. Nine headers match nine cells per row: label,
-                // five arm values and three central values.
+                // Clearing removes the designer's headers, so Item is added again for the row
+                // label. Nine headers match nine cells per row: label, five arm values and three
+                // central values.
                 listView_central.Columns.Clear();
                 list_columnHeaderString.ForEach(name => listView_central.Columns.Add(name));
 
                 string[] array_name = new string[] {
+                                LanguageManager.UITitle.Item.ToString(),
                                 LanguageManager.UITitle.cH_meanSys.ToString(),
                                 LanguageManager.UITitle.cH_meanDia.ToString(),
                                 LanguageManager.UITitle.cH_meanMAP.ToString(),
@@ -209,8 +210,7 @@ namespace WatchBPOfficeControl
                                 LanguageManager.UITitle.cH_meanPulse.ToString(),
                                 LanguageManager.UITitle.cH_cSys.ToString(),
                                 LanguageManager.UITitle.cH_cDia.ToString(),
-                                LanguageManager.UITitle.cH_cPP.ToString(),
-                                LanguageManager.UITitle.Afib.ToString()
+                                LanguageManager.UITitle.cH_cPP.ToString()
                         };
 
                 // array_name must keep the same length and order as the header list. Each column's
@@ -228,12 +228,12 @@ namespace WatchBPOfficeControl
             {
                 List<String> list_columnHeaderString = new List<string>
                     {
+                        AppManager.programSetting.language.GetString(LanguageManager.UITitle.Item),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanSys),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanDia),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanMAP),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanPP),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanPulse),
-                        AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_cSys),
                         AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_Afib)
                     };
 
@@ -243,12 +243,12 @@ namespace WatchBPOfficeControl
                 list_columnHeaderString.ForEach(name => listView_central.Columns.Add(name));
 
                 string[] array_name = new string[] {
+                                LanguageManager.UITitle.Item.ToString(),
                                 LanguageManager.UITitle.cH_meanSys.ToString(),
                                 LanguageManager.UITitle.cH_meanDia.ToString(),
                                 LanguageManager.UITitle.cH_meanMAP.ToString(),
                                 LanguageManager.UITitle.cH_meanPP.ToString(),
                                 LanguageManager.UITitle.cH_meanPulse.ToString(),
-                                LanguageManager.UITitle.cH_cSys.ToString(),
                                 LanguageManager.UITitle.cH_Afib.ToString()
                         };
 

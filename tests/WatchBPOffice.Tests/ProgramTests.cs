@@ -140,6 +140,9 @@ namespace WatchBPOffice.Tests
             Assert.Equal(items, Items(isCentral ? "CentralData" : "RoutineData"));
             DataTable rows = AppManager.dataManager.LoadRecordToDataTableByID("P1", isCentral ? "CentralData" : "RoutineData");
             Assert.Equal(new[] { "---", "128", isCentral ? "118" : "---" }, new[] { "LSys", "RSys", "cSys" }.Select(c => rows.Rows[0][c].ToString()));
+            ListView shown = Field<ListView>(central, "listView_central");
+            Assert.Equal(shown.Columns.Count, shown.Items[0].SubItems.Count);
+            Assert.Equal(new[] { AppManager.programSetting.language.GetString(LanguageManager.UITitle.cH_meanSys), "128" }, new[] { shown.Columns[1].Text, shown.Items[0].SubItems[1].Text });
             string report = isCentral ? "P1ReportCentral.pdf" : "P1AFIBReport.pdf", record = isCentral ? "P1RecordHistoryCentral.csv" : "P1RecordHistoryAFIB.csv";
             Assert.Contains(messages, m => m.Contains(report) && m.Contains(record));
             Assert.True(File.Exists(FileIO.path + "\\" + record));

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using WatchBPOffice.Decode;
 using WatchBPOfficeLibrary;
+using WatchBPOfficeLibrary.Patient;
 using WatchBPOfficeLibrary.Setting;
 using WatchBPOfficeLibrary.Utilities;
 using Xunit;
@@ -56,7 +57,7 @@ namespace WatchBPOffice.Tests
             Assert.StartsWith("Tryb,Data,Nr,Lewe SYS,Lewe DIA,Lewe MAP,Lewe PP,Prawe SYS,", central[0]);
             Assert.Contains(central, l => l.StartsWith("Tryb przesiewowy,2026/12/1 9:10,1,142,90,"));
             Assert.Contains(central, l => l.StartsWith("Tryb centralny,2026/12/1 9:20,Śr.,130,84,"));
-            Assert.Contains(central, l => l.StartsWith("Tryb ABI,2026/12/1 9:0,1,128,82,") && l.Contains(",Lewa kostka - lewe ramię,"));
+            Assert.Contains(central, l => l.StartsWith("Tryb ABI,2026/12/1 9:00,1,128,82,") && l.Contains(",Lewa kostka - lewe ramię,"));
             Assert.DoesNotContain(central, l => l.StartsWith("Tryb rutynowy"));
 
             string[] afib = ExportCsv(ProgramSetting.DeviceVerEnum.Afib);
@@ -96,6 +97,18 @@ namespace WatchBPOffice.Tests
             Assert.Contains("142", text);
             Assert.Contains(armSys, text);
             Assert.Equal(device != ProgramSetting.DeviceVerEnum.Afib, text.Contains("1.09"));
+        }
+
+        [Fact]
+        public void ReportAgeCountsCompletedYearsTheDayBeforeABirthday()
+        {
+            Info patient = NewPatient("P2");
+            patient.DOB = System.DateTime.Today.AddDays(1).AddYears(-67).ToString("MM/dd/yyyy");
+            string file = Path.Combine(folder, "report.pdf");
+
+            new ABIPdfFileIO(AppManager.programSetting).CreateReport(file, false, AppManager.dataManager.GetLatestData("P1", ProgramSetting.DeviceVerEnum.ABI_V2), patient);
+
+            Assert.Contains("Age:\n66\n", PdfText(file));
         }
 
         private static int Images(string pdf)

@@ -111,13 +111,13 @@ namespace WatchBPOfficeLibrary.Utilities
                         }
                         else if (dc.ColumnName == programSetting.language.GetString(LanguageManager.UITitle.csv_date))
                         {
-                            // The date is written as year/month/day hour:minute with no zero
-                            // padding. If the value cannot be parsed as a date, the raw text is
+                            // The date is written as year/month/day hour:minute, only the minute
+                            // zero-padded. If the value cannot be parsed as a date, the raw text is
                             // written instead.
                             try
                             {
                                 DateTime time = Convert.ToDateTime(dr[dc].ToString());
-                                exportString += $"{time.Year}/{time.Month}/{time.Day} {time.Hour}:{time.Minute},";
+                                exportString += $"{time.Year}/{time.Month}/{time.Day} {time.Hour}:{time.Minute:00},";
                             }
                             catch (Exception)
                             {

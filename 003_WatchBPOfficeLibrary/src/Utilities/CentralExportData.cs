@@ -102,7 +102,7 @@ namespace WatchBPOfficeLibrary.Utilities
                             try
                             {
                                 DateTime time = Convert.ToDateTime(dr[dc].ToString());
-                                exportString += $"{time.Year}/{time.Month}/{time.Day} {time.Hour}:{time.Minute},";
+                                exportString += $"{time.Year}/{time.Month}/{time.Day} {time.Hour}:{time.Minute:00},";
                             }
                             catch (Exception)
                             {

@@ -303,10 +303,9 @@ namespace WatchBPOfficeLibrary.Utilities
                 dateValue = DateTime.Parse(handeledDob);
             }
              
-            TimeSpan span = DateTime.Now - dateValue;
-            // Days are divided by the mean length of a year, and the "0" format rounds rather than
-            // truncates: 14,800 days is 40.52 years and prints as "41".
-            double age = span.TotalDays / 365.2422;
+            // Completed years: one less until this year's birthday is reached.
+            int age = DateTime.Now.Year - dateValue.Year;
+            if (DateTime.Now < dateValue.AddYears(age)) age--;
             
             cell = new PdfPCell(new Phrase(new Paragraph(age.ToString("0"), arial10)));
             cell.BorderWidth = 1.5f;
