@@ -52,7 +52,7 @@ namespace WatchBP_Analyzer_Office
         private int errCount = 0;
         /// <summary>
         /// Counts readings flagged Afib in the current series. It is passed to averaging and reset
-        /// afterwards.
+        /// whenever a series completes or fails.
         /// </summary>
         private int afibCount = 0;
 
@@ -186,12 +186,14 @@ namespace WatchBP_Analyzer_Office
                 ClearListViewData();
                 btn_save.Enabled = false;
             };
-            // The list views and readings are cleared whether or not the user chooses to save.
+            // The list views, readings and database-save flag are cleared whether or not the user
+            // chooses to save.
             patientInfoControl1.CheckSave += (object sender, EventArgs e) =>
             {
                 CheckSaveOrNot();
                 ClearListViewData();
                 AppManager.currentData.Clear();
+                isSavedinDB = false;
             };
             // current patient info changed,then update function button -> measure button status necessary
             AppManager.infoManager.CurrentPatientChanged += (object sender, Patient.InfoChangedEventArgs e) =>
@@ -678,7 +680,7 @@ namespace WatchBP_Analyzer_Office
                         previousID.Add(item[0]);
                         // The name must contain a space. Otherwise indexing names[1] throws and
                         // the whole line is skipped silently.
-                        string[] names = item[1].Split(' ');
+                        string[] names = item[1].Split(new[] { ' ' }, 2);
                         info.Name = names[0];
                         info.Surname = names[1];
 
@@ -929,8 +931,8 @@ namespace WatchBP_Analyzer_Office
 
         /// <summary>
         /// After an error, the unsaved readings and all list views are cleared. Otherwise the user
-        /// is asked to save. Either way errCount is reset and the buttons return to the completed
-        /// state.
+        /// is asked to save. Either way errCount and afibCount are reset and the buttons return to
+        /// the completed state.
         /// </summary>
         private void MeasureCompleteInit(bool isErr)
         {
@@ -948,6 +950,7 @@ namespace WatchBP_Analyzer_Office
                 }
             }
             errCount = 0;
+            afibCount = 0;
             UpdateFuncBTNRbStatus(ProgramSetting.Status.MeasureComplete);
         }
 
@@ -1066,8 +1069,8 @@ namespace WatchBP_Analyzer_Office
 
         /// <summary>
         /// The database write is skipped while isSavedinDB is still set, so a retry after a failed
-        /// export only re-exports. The readings are cleared and the flag reset only when both the
-        /// database write and the export succeed.
+        /// export only re-exports. The readings are cleared and the flag reset when both the
+        /// database write and the export succeed, or when the unsaved readings are dropped.
         /// </summary>
         private void SaveCurrentData()
         {
@@ -1305,7 +1308,8 @@ namespace WatchBP_Analyzer_Office
         }
 
         /// <summary>
-        /// A successful save here clears isSavedinDB so the next series is written to the database.
+        /// A save here, or confirming the new series, clears isSavedinDB so the next series is
+        /// written to the database.
         /// </summary>
         private void btn_measure_Click(object sender, EventArgs e)
         {
@@ -1349,6 +1353,7 @@ namespace WatchBP_Analyzer_Office
                 // Confirming starts a new series, so earlier readings and rows are discarded.
                 if (AppManager.currentData.Count > 0)
                     AppManager.currentData.Clear();
+                isSavedinDB = false;
                 ClearListViewData();
 
                 // With no mode selected, no command is sent and the buttons keep their current

@@ -401,9 +401,9 @@ namespace WatchBPOfficeControl
                 lb_central2plus1.Enabled = status;
                 rb_central3Times.Enabled = status;
             }
-            // The arm buttons follow status even when central mode is unchecked.
-            rb_centralLeft.Enabled = status;
-            rb_centralRight.Enabled = status;
+            // The arm buttons follow status only while central mode is checked.
+            rb_centralLeft.Enabled = status && rb_central.Checked;
+            rb_centralRight.Enabled = status && rb_central.Checked;
         }
 
         public void ChangeCentralRoutineModeByVer(ProgramSetting.DeviceVerEnum currentDeviceName)

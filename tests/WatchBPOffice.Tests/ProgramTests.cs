@@ -101,9 +101,9 @@ namespace WatchBPOffice.Tests
         /// Presses Measure and answers every question with yes until the series is saved or, for
         /// a series abandoned after device errors, until the buttons are back.
         /// </summary>
-        private List<string> MeasureAndSave()
+        private List<string> MeasureAndSave(Func<string, DialogResult> answer = null)
         {
-            return Answer(DialogResult.Yes, () =>
+            return Answer(answer ?? (text => DialogResult.Yes), () =>
             {
                 Assert.True(Control<Button>("btn_measure").Enabled, "measure enabled");
                 Call(form, "btn_measure_Click", form, EventArgs.Empty);
@@ -169,6 +169,7 @@ namespace WatchBPOffice.Tests
             Assert.Equal(System.Drawing.Color.Red, shown.SubItems[12].ForeColor);
             Assert.Equal(System.Drawing.Color.Red, shown.SubItems[2].ForeColor);
             Assert.True(File.Exists(Path.Combine(FileIO.path, "P1AFIBReport.pdf")));
+            Assert.False(Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_centralRight").Enabled);
         }
 
         [Fact]
@@ -222,6 +223,19 @@ namespace WatchBPOffice.Tests
         }
 
         [Fact]
+        public void AfibOfAnAbandonedSeriesIsNotCountedInTheNext()
+        {
+            StartWithDevice("version BT032\n128/82 70 afib\nerror 0B\nerror 0B\nerror 0B\nerror 0B\n128/82 70\n129/83 72\n126/80 69\n");
+            SelectPatient();
+            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central2Plus1").Checked = true;
+
+            MeasureAndSave();
+            MeasureAndSave();
+
+            Assert.Equal(new[] { "1", "2", "Avg." }, Items("RoutineData"));
+        }
+
+        [Fact]
         public void FailedSaveIsOfferedAgainAndWritesTheReadingsOnce()
         {
             StartWithDevice("version BT040\n128/82 70 c118/83\n");
@@ -242,6 +256,26 @@ namespace WatchBPOffice.Tests
             Assert.Contains(messages, m => m.Contains("P1ReportCentral.pdf"));
             Assert.False(Control<Button>("btn_save").Enabled);
             Assert.Equal(new[] { "1", "Avg." }, Items("CentralData"));
+        }
+
+        [Fact]
+        public void ReadingsAfterAFailedExportAndADeclinedSaveReachTheDatabase()
+        {
+            StartWithDevice("version BT040\n128/82 70 c118/83\n");
+            SelectPatient();
+            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central1Times").Checked = true;
+            Directory.CreateDirectory(Path.Combine(FileIO.path, "P1ReportCentral.pdf"));
+            Answer(DialogResult.Yes, () =>
+            {
+                Call(form, "btn_measure_Click", form, EventArgs.Empty);
+                Pump(() => !Control<Button>("btn_stop").Enabled && Control<Button>("btn_save").Enabled);
+            });
+            Directory.Delete(Path.Combine(FileIO.path, "P1ReportCentral.pdf"));
+
+            string askNotSaved = AppManager.programSetting.language.GetString(LanguageManager.UITitle.AskNotSaveMsg);
+            MeasureAndSave(text => text == askNotSaved ? DialogResult.No : DialogResult.Yes);
+
+            Assert.Equal(new[] { "1", "Avg.", "1", "Avg." }, Items("CentralData"));
         }
     
         private void Restart(string device)
@@ -274,7 +308,7 @@ namespace WatchBPOffice.Tests
         [Fact]
         public void OldProfileAndHistoryFilesAreTakenIntoTheDatabaseOnce()
         {
-            File.WriteAllText("c:\\Vallerix\\WatchBPOffice\\PatientProfile.txt", "P9\tAnna Nowak\tFemale\tx\t1980/05/07\tKowalski\n");
+            File.WriteAllText("c:\\Vallerix\\WatchBPOffice\\PatientProfile.txt", "P9\tMarco De Luca\tMale\tx\t1980/05/07\tKowalski\n");
             File.WriteAllText("c:\\Vallerix\\WatchBPOffice\\P9RecordHistoryCentral.txt", "header\n"
                 + "Routine mode\t2019/03/01 10:00:00\t1\t128\t82\t97\t46\t---\t---\t---\t---\t70\t---\t---\t---\t\t118\t83\t35\n"
                 + "Routine mode\t2019/03/01 10:01:00\t1\t---\t---\t---\t---\t131\t85\t100\t46\t72\t---\t---\t---\tAfib\t120\t84\t36\n");
@@ -284,7 +318,7 @@ namespace WatchBPOffice.Tests
             StartWithDevice("version BT040\n");
 
             Info patient = AppManager.infoManager.GetInfo("P9");
-            Assert.Equal(new[] { "Anna", "Nowak", "female", "1980/05/07", "Kowalski" }, new[] { patient.Name, patient.Surname, patient.Sex, patient.DOB, patient.Physician.Name });
+            Assert.Equal(new[] { "Marco", "De Luca", "male", "1980/05/07", "Kowalski" }, new[] { patient.Name, patient.Surname, patient.Sex, patient.DOB, patient.Physician.Name });
             DataTable central = AppManager.dataManager.LoadRecordToDataTableByID("P9", "CentralData");
             Assert.Equal(new[] { "128", "---" }, central.Rows.Cast<DataRow>().Select(r => r["LSys"].ToString()));
             Assert.Equal(new[] { "118", "120" }, central.Rows.Cast<DataRow>().Select(r => r["cSys"].ToString()));

@@ -55,14 +55,23 @@ namespace WatchBPOffice.Tests
         /// </summary>
         protected static List<string> Answer(DialogResult answer, Action action)
         {
+            return Answer(text => answer, action);
+        }
+
+        /// <summary>
+        /// The same, answering each message box by its text.
+        /// </summary>
+        protected static List<string> Answer(Func<string, DialogResult> answer, Action action)
+        {
             List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.DialogResult = answer;
+                    string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    texts.Add(text);
+                    box.DialogResult = answer(text);
                 }
             };
             timer.Start();
