@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -19,8 +20,8 @@ namespace WatchBPOffice.Tests
         private readonly string file;
 
         /// <summary>
-        /// Exports a patient of the central device with an ABI reading, a screening reading and a
-        /// central reading, as File > Export does.
+        /// Exports a patient of the central device with an ABI reading, a screening reading, a
+        /// central reading and an ABI reading of the left ankle and right arm, as File > Export does.
         /// </summary>
         public FhirTests()
         {
@@ -36,6 +37,9 @@ namespace WatchBPOffice.Tests
             screen.dIAD = "5";
             AppManager.dataManager.SaveRecordToDB(screen);
             AppManager.dataManager.SaveRecordToDB(Reading("P1", Data.MeasureTypesEnum.Central_LArm, "2", 1, 128, 82, 0, 0, "2026/12/01 09:20:00"));
+            abi = Reading("P1", Data.MeasureTypesEnum.LeftAnkleRightBrachial, "3", 1, 130, 80, 95, 60, "2026/12/01 10:00:00");
+            abi.ABI = "0.73";
+            AppManager.dataManager.SaveRecordToDB(abi);
             file = Path.Combine(folder, "P1.xml");
             FhirExport.ExportBundleXml(file, AppManager.infoManager.CurrentPatient);
         }
@@ -61,11 +65,20 @@ namespace WatchBPOffice.Tests
             string Site(Observation o) => o.BodySite.Coding[0].Display;
             string[] Codes(Observation o) => o.Component.Select(c => c.Code.Coding[0].Code).ToArray();
             decimal Sys(Observation o) => ((Quantity)o.Component[0].Value).Value.Value;
+            void Pair(Observation arm, Observation ankle)
+            {
+                Assert.EndsWith(ankle.Identifier[0].Value, arm.Related[0].Target.Reference);
+                Assert.EndsWith(arm.Identifier[0].Value, ankle.Related[0].Target.Reference);
+            }
 
-            // ABI row: left brachial and left ankle, each pointing at its pair, with the ABI.
+            // ABI rows: brachial and ankle, each pointing at its pair, with the ABI.
             Assert.Equal(new[] { "Left brachial", "Left ankle" }, observations.Take(2).Select(Site));
             Assert.Equal(new decimal[] { 128, 140 }, observations.Take(2).Select(Sys));
             Assert.All(observations.Take(2), o => Assert.Equal(Observation.ObservationRelationshipType.HasMember, o.Related[0].Type));
+            Pair(observations[0], observations[1]);
+            Assert.Equal(new[] { "Right brachial", "Left ankle" }, observations.Skip(5).Select(Site));
+            Assert.Equal(new decimal[] { 130, 95 }, observations.Skip(5).Select(Sys));
+            Pair(observations[5], observations[6]);
             Assert.Contains("446841001", Codes(observations[0]));
             Assert.Equal("WatchBPOfficeCentral_Recoder", observations[0].Device.Display);
 
@@ -74,10 +87,13 @@ namespace WatchBPOffice.Tests
             Assert.Equal(new[] { "8480-6", "8462-4", "8478-0", "87179004", "8867-4", "0001", "0002" }, Codes(observations[3]));
 
             // Central row: the measured arm only, with the central pressures.
-            Assert.Equal(5, observations.Count);
+            Assert.Equal(7, observations.Count);
             Assert.Equal("Left brachial", Site(observations[4]));
             Assert.Empty(observations[4].Related);
             Assert.Equal(new[] { "0003", "0004", "0005" }, Codes(observations[4]).Skip(5));
+
+            // Reading times keep their local time with the machine's offset.
+            Assert.Equal(new DateTimeOffset(new DateTime(2026, 12, 1, 10, 0, 0)), DateTimeOffset.Parse(((FhirDateTime)observations[5].Effective).Value));
         }
 
         [Fact]
@@ -92,7 +108,7 @@ namespace WatchBPOffice.Tests
             {
                 List<string> urls = FhirExport.SendBundleToServerAsync("http://127.0.0.1:" + port + "/").Result;
 
-                Assert.Equal(4 + 5, urls.Count);
+                Assert.Equal(4 + 7, urls.Count);
                 Assert.Equal("http://127.0.0.1:" + port + "/Patient/P1", urls[0]);
                 Assert.Equal("http://127.0.0.1:" + port + "/Practitioner/D1", urls[1]);
             }

@@ -270,13 +270,8 @@ namespace WatchBPOfficeLibrary.FHIR
                         { }
                         else
                         {
-                            // The reading time is turned into universal time and then parsed back
-                            // through a string. Both conversions use the current culture's date
-                            // format, so the round trip relies on ToString and Convert.ToDateTime
-                            // agreeing.
+                            // The reading's local time is written with the machine's offset.
                             var dtConverter = Convert.ToDateTime(row["Date"].ToString());
-                            var utcDateTime = dtConverter.ToUniversalTime().ToString();
-                            dtConverter = Convert.ToDateTime(utcDateTime);
                             var deviceUrl = endPoint + "Device/WatchBPOffice" + row["DeviceVer"].ToString();
 
                             CodeableConcept concept;
@@ -307,7 +302,7 @@ namespace WatchBPOfficeLibrary.FHIR
                                             Type=Observation.ObservationRelationshipType.HasMember,
                                             Target=new ResourceReference()
                                             {
-                                                Reference=endPoint + row["uuid"].ToString() + BodySiteAbbrevEnum.LB
+                                                Reference=endPoint + row["uuid"].ToString() + BodySiteAbbrevEnum.LA
                                             }
                                         }};
 
@@ -328,7 +323,7 @@ namespace WatchBPOfficeLibrary.FHIR
                                          Type=Observation.ObservationRelationshipType.HasMember,
                                          Target=new ResourceReference()
                                          {
-                                         Reference=endPoint+row["uuid"].ToString()+BodySiteAbbrevEnum.LA
+                                         Reference=endPoint+row["uuid"].ToString()+BodySiteAbbrevEnum.LB
                                          }
                                      }};
                                     observationResouces.Add(LAob);
@@ -341,14 +336,14 @@ namespace WatchBPOfficeLibrary.FHIR
                                         Code = "368209003",
                                         Display = "Right brachial"
                                     });
-                                    var RBob = getObservation(getRightBPDataComponents(row, valueSetUrl), concept, patientRefUrl, dtConverter.ToString("yyyy-MM-ddTHH:mm:sszz:00"), row["uuid"].ToString() + BodySiteAbbrevEnum.RB, deviceUrl);
+                                    var RBob = getObservation(getLeftBPDataComponents(row, valueSetUrl), concept, patientRefUrl, dtConverter.ToString("yyyy-MM-ddTHH:mm:sszz:00"), row["uuid"].ToString() + BodySiteAbbrevEnum.RB, deviceUrl);
                                     RBob.Related = new List<Observation.RelatedComponent> {
                                         new Observation.RelatedComponent()
                                         {
                                             Type=Observation.ObservationRelationshipType.HasMember,
                                             Target=new ResourceReference()
                                             {
-                                                Reference=endPoint + row["uuid"].ToString() + BodySiteAbbrevEnum.RB
+                                                Reference=endPoint + row["uuid"].ToString() + BodySiteAbbrevEnum.LA
                                             }
                                         }};
 
@@ -362,7 +357,7 @@ namespace WatchBPOfficeLibrary.FHIR
                                         Display = "Left ankle"
                                     });
 
-                                    var RAob = getObservation(getLeftBPDataComponents(row, valueSetUrl), concept, patientRefUrl, dtConverter.ToString("yyyy-MM-ddTHH:mm:sszz:00"), row["uuid"].ToString() + BodySiteAbbrevEnum.LA, deviceUrl);
+                                    var RAob = getObservation(getRightBPDataComponents(row, valueSetUrl), concept, patientRefUrl, dtConverter.ToString("yyyy-MM-ddTHH:mm:sszz:00"), row["uuid"].ToString() + BodySiteAbbrevEnum.LA, deviceUrl);
                                     RAob.Related = new List<Observation.RelatedComponent>
                                     {
                                      new Observation.RelatedComponent()
@@ -370,7 +365,7 @@ namespace WatchBPOfficeLibrary.FHIR
                                          Type=Observation.ObservationRelationshipType.HasMember,
                                          Target=new ResourceReference()
                                          {
-                                         Reference=endPoint+row["uuid"].ToString()+BodySiteAbbrevEnum.LA
+                                         Reference=endPoint+row["uuid"].ToString()+BodySiteAbbrevEnum.RB
                                          }
                                      }};
 
