@@ -55,9 +55,9 @@ namespace Hl7.Fhir.Model
         public string TypeName { get { return GetType().Name; } }
     }
 
-    public enum AdministrativeGender { Male, Female, Other, Unknown }
+    public enum AdministrativeGender { Male, Female }
 
-    public enum ConformanceResourceStatus { Draft, Active, Retired }
+    public enum ConformanceResourceStatus { Active }
 
     public class Coding : Element
     {
@@ -79,7 +79,7 @@ namespace Hl7.Fhir.Model
 
     public class Identifier : Element
     {
-        public enum IdentifierUse { Usual, Official, Temp, Secondary }
+        public enum IdentifierUse { Usual }
 
         [FhirElement("use")] public IdentifierUse? Use { get; set; }
         [FhirElement("value")] public string Value { get; set; }
@@ -92,20 +92,18 @@ namespace Hl7.Fhir.Model
 
         public IEnumerable<string> Family
         {
-            get { return FamilyElement.Select(e => e.Value); }
             set { FamilyElement = value.Select(v => new FhirString(v)).ToList(); }
         }
 
         public IEnumerable<string> Given
         {
-            get { return GivenElement.Select(e => e.Value); }
             set { GivenElement = value.Select(v => new FhirString(v)).ToList(); }
         }
     }
 
     public class ContactPoint : Element
     {
-        public enum ContactPointSystem { Phone, Fax, Email, Pager, Other }
+        public enum ContactPointSystem { Other }
 
         [FhirElement("system")] public ContactPointSystem? System { get; set; }
         [FhirElement("value")] public string Value { get; set; }
@@ -135,7 +133,7 @@ namespace Hl7.Fhir.Model
 
     public class Device : Resource
     {
-        public enum DeviceStatus { Available, NotAvailable, EnteredInError }
+        public enum DeviceStatus { Available }
 
         [FhirElement("type")] public CodeableConcept Type { get; set; }
         [FhirElement("status")] public DeviceStatus? Status { get; set; }
@@ -177,9 +175,9 @@ namespace Hl7.Fhir.Model
 
     public class Observation : Resource
     {
-        public enum ObservationStatus { Registered, Preliminary, Final, Amended }
+        public enum ObservationStatus { Final }
 
-        public enum ObservationRelationshipType { HasMember, DerivedFrom, SequelTo, Replaces, QualifiedBy, InterferedBy }
+        public enum ObservationRelationshipType { HasMember }
 
         public class RelatedComponent : Element
         {
@@ -205,9 +203,9 @@ namespace Hl7.Fhir.Model
 
     public class Bundle : Resource
     {
-        public enum BundleType { Document, Message, Transaction, TransactionResponse, Batch, BatchResponse, History, Searchset, Collection }
+        public enum BundleType { TransactionResponse }
 
-        public enum HTTPVerb { GET, POST, PUT, DELETE }
+        public enum HTTPVerb { POST, PUT }
 
         public class RequestComponent : Element
         {

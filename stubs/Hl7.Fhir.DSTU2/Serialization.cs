@@ -13,7 +13,7 @@ using Hl7.Fhir.Model;
 
 namespace Hl7.Fhir.Serialization
 {
-    public enum SummaryType { True, Text, Data, Count, False }
+    public enum SummaryType { False }
 
     public static class FhirSerializer
     {

@@ -2,7 +2,8 @@
 // simulated by a plain text file named by the environment variable WATCHBP_DEVICE_FILE: the file
 // present means the device is plugged in, the file gone means it was removed. The file's first
 // "version" line answers getVersion; its other lines are played as readings, one a second, after
-// a measure command and GetData. README.md shows the format.
+// a measure command and GetData. README.md shows the format. The hide and unHide commands are
+// accepted and have no effect here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,22 +38,16 @@ namespace WatchBPOffice
     /// </summary>
     public abstract class DataTransferHid
     {
-        protected WatchBPOfficeHid hid;
-
-        protected DataTransferHid(WatchBPOfficeHid hid)
-        {
-            this.hid = hid;
-        }
     }
 
     public class DataCommCentralHid : DataTransferHid
     {
-        public DataCommCentralHid(WatchBPOfficeHid hid) : base(hid) { }
+        public DataCommCentralHid(WatchBPOfficeHid hid) { }
     }
 
     public class DataCommABIAfibHid : DataTransferHid
     {
-        public DataCommABIAfibHid(WatchBPOfficeHid hid) : base(hid) { }
+        public DataCommABIAfibHid(WatchBPOfficeHid hid) { }
     }
 
     public class WatchBPOfficeHid
@@ -72,7 +67,6 @@ namespace WatchBPOffice
 
         public enum MsgTypeEnum
         {
-            None,
             Version,
             Error
         }
@@ -90,7 +84,6 @@ namespace WatchBPOffice
         public MsgTypeEnum MsgType { get; private set; }
         public bool CanCommunication { get { return isPlugged && dataTransferHid != null; } }
 
-        private string sdkKey;
         private SynchronizationContext context;
         private IntPtr window;
         private System.Threading.Timer pollTimer;
@@ -103,7 +96,6 @@ namespace WatchBPOffice
 
         public void InitWatchBPSDK(string key)
         {
-            sdkKey = key;
         }
 
         /// <summary>
@@ -281,8 +273,18 @@ namespace WatchBPOffice
                     cDia = c[1].ToString();
                     cPP = (c[0] - c[1]).ToString();
                 }
-                if (left) { data.L_CBP = cSys; data.L_cDia = cDia; data.L_CPP = cPP; }
-                else { data.R_CBP = cSys; data.R_cDia = cDia; data.R_CPP = cPP; }
+                if (left)
+                {
+                    data.L_CBP = cSys;
+                    data.L_cDia = cDia;
+                    data.L_CPP = cPP;
+                }
+                else
+                {
+                    data.R_CBP = cSys;
+                    data.R_cDia = cDia;
+                    data.R_CPP = cPP;
+                }
             }
             return data;
         }

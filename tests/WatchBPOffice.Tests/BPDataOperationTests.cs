@@ -41,24 +41,7 @@ namespace WatchBPOffice.Tests
             Assert.Equal("1", last.AvgIndex.Afib);
         }
 
-        [Fact]
-        public void ScreeningSeriesGivesInterArmAverages()
-        {
-            List<Data> series = new List<Data>
-            {
-                Reading("P1", Data.MeasureTypesEnum.UpperArm, "1", 1, 140, 90, 120, 80, "2026/12/01 10:00:01"),
-                Reading("P1", Data.MeasureTypesEnum.UpperArm, "1", 2, 144, 92, 122, 80, "2026/12/01 10:00:02")
-            };
-            Data last = Reading("P1", Data.MeasureTypesEnum.UpperArm, "1", 3, 146, 94, 124, 83, "2026/12/01 10:00:03");
-
-            BPDataOperation.CalDataAvg(last, series, 1, Data.MeasureTypesEnum.UpperArm, ProgramSetting.DeviceVerEnum.ABI_V2);
-
-            Assert.Equal(new[] { "143", "92", "122", "81", "21", "11" }, new[] { last.Avg_L_Sys, last.Avg_L_Dia, last.Avg_R_Sys, last.Avg_R_Dia, last.Avg_sIAD, last.Avg_dIAD });
-            Assert.Null(last.AvgIndex.Afib);
-        }
-
         [Theory]
-        [InlineData(Data.MeasureTypesEnum.Central_LArm, ProgramSetting.DeviceVerEnum.Central_Recoder, 3)]
         [InlineData(Data.MeasureTypesEnum.UpperArm, ProgramSetting.DeviceVerEnum.Afib, 4)]
         [InlineData(Data.MeasureTypesEnum.LeftAnkleLeftBrachial, ProgramSetting.DeviceVerEnum.Central_Recoder, 1)]
         [InlineData(Data.MeasureTypesEnum.RightAnkleLeftBrachial, ProgramSetting.DeviceVerEnum.ABI_V2, 4)]

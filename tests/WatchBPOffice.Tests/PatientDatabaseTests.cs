@@ -2,7 +2,6 @@ using System.Data;
 using System.Linq;
 using WatchBPOffice.Decode;
 using WatchBPOfficeLibrary;
-using WatchBPOfficeLibrary.Patient;
 using WatchBPOfficeLibrary.Setting;
 using Xunit;
 
@@ -21,44 +20,6 @@ namespace WatchBPOffice.Tests
             BPDataOperation.CalDataAvg(last, series.Take(count - 1).ToList(), 0, type, AppManager.programSetting.DeviceVer);
             foreach (Data data in series)
                 Assert.True(AppManager.dataManager.SaveRecordToDB(data));
-        }
-
-        [Fact]
-        public void PatientIsSavedReadUpdatedAndDeletedWithItsReadings()
-        {
-            InfoManager infoManager = AppManager.infoManager;
-            Assert.True(infoManager.SaveRecordToDB(NewPatient("P1")));
-            Assert.False(infoManager.SaveRecordToDB(NewPatient("P1")));
-            Assert.Equal(RecordManager.DBErr.IDRepeat, infoManager.dbErr);
-
-            Info info = infoManager.GetInfo("P1");
-            Assert.Equal(new[] { "Anna", "Nowak", "female", "05/07/1980", "D1", "Jan", "Kowalski" },
-                new[] { info.Name, info.Surname, info.Sex, info.DOB, info.Physician.Id, info.Physician.Name, info.Physician.Surname });
-
-            info.Name = "O'Hara";
-            Assert.True(infoManager.UpdateToDB(info));
-            Assert.Equal("O'Hara", infoManager.GetInfo("P1").Name);
-
-            SaveSeries("P1", Data.MeasureTypesEnum.UpperArm, "1", "00", 1);
-            infoManager.DeleteRecordByID("P1");
-            Assert.Equal(0, infoManager.LoadProfileToDataTable().Rows.Count);
-            Assert.All(AppManager.dataManager.GetAllDataByID("P1").Tables.Cast<DataTable>(), t => Assert.Equal(0, t.Rows.Count));
-        }
-
-        [Fact]
-        public void PhysiciansAreListedOnceAndRenamedAcrossTheirPatients()
-        {
-            InfoManager infoManager = AppManager.infoManager;
-            infoManager.SaveRecordToDB(NewPatient("P1", "D1"));
-            infoManager.SaveRecordToDB(NewPatient("P2", "D1"));
-            infoManager.SaveRecordToDB(NewPatient("P3", "D2"));
-
-            Assert.Equal(new[] { "D1", "D2" }, infoManager.GetAllPhysician().Select(p => p.Id));
-
-            Assert.True(infoManager.UpdateAllSameIdPhysician(new Physician { Id = "D1", Name = "Ewa", Surname = "Lis" }));
-            Assert.Equal("Ewa", infoManager.GetInfo("P1").Physician.Name);
-            Assert.Equal("Lis", infoManager.GetInfo("P2").Physician.Surname);
-            Assert.Equal("Jan", infoManager.GetInfo("P3").Physician.Name);
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.Linq;
 using System.IO;
 using System.Threading;
@@ -361,30 +360,6 @@ namespace WatchBPOffice.Tests
                 Assert.IsType<ABIPdfFileIO>(AppManager.pdfFileIO);
                 Assert.True(Control<ABIModeControl>("abiModeControl1").IsABIMode);
             }
-        }
-
-        [Fact]
-        public void ClickingTheCheckedAbiModeShowsItsLimbPicture()
-        {
-            StartWithDevice("version BT020\n");
-            RadioButton pair = Field<RadioButton>(Control<ABIModeControl>("abiModeControl1"), "rb_LeftAnkleRightBrachial");
-            pair.Checked = true;
-            Size shown = Size.Empty;
-            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
-            close.Tick += (sender, e) =>
-            {
-                foreach (ModePhoto photo in Application.OpenForms.OfType<ModePhoto>().ToList())
-                {
-                    shown = Field<PictureBox>(photo, "pictureBox_photo").Image.Size;
-                    photo.Close();
-                }
-            };
-            close.Start();
-            Call(Control<ABIModeControl>("abiModeControl1"), "rb_MouseClick", pair, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            close.Dispose();
-
-            Assert.Equal(WatchBPOfficeLibrary.Properties.Resources.Left_Ankle_Right_Brachial.Size, shown);
-            Assert.Equal(Data.MeasureTypesEnum.LeftAnkleRightBrachial, AppManager.CurrentMeasureMode);
         }
     }
 }

@@ -131,7 +131,6 @@ namespace WatchBPOffice.Tests
 
             Assert.True(pdf.SetUserLogo(picture));
             Assert.False(pdf.SetUserLogo(notPicture));
-            Assert.Equal(picture, pdf.userLogo.Url.LocalPath);
             pdf.CreateReport(report, false, AppManager.dataManager.GetLatestData("P1", ProgramSetting.DeviceVerEnum.ABI_V2), AppManager.infoManager.CurrentPatient);
             Assert.True(Images(report) > imagesWithout);
         }

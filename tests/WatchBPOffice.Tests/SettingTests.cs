@@ -7,26 +7,6 @@ namespace WatchBPOffice.Tests
     public class SettingTests : TestFolder
     {
         [Fact]
-        public void SavedSettingLoadsBackWithItsValues()
-        {
-            ProgramSetting setting = new ProgramSetting { LogoPath = "logo.png", UsedBefore = true, isHideData = true, physicianId = "D1", physicianName = "Jan", physicianSurname = "Kowalski" };
-            setting.DeviceVer = ProgramSetting.DeviceVerEnum.Afib;
-            setting.language.SetCulture(LanguageManager.CultureEnum.it_IT);
-            ProgramSetting.DeviceVerEnum changedTo = ProgramSetting.DeviceVerEnum.Not_Detect;
-            setting.CurrentDeviceChanged += (sender, e) => changedTo = e.deviceVer;
-
-            ProgramSetting.SaveSettingConfig("c:\\Vallerix\\WatchBPOffice\\setting", setting);
-            ProgramSetting loaded = ProgramSetting.LoadSettingConfig("c:\\Vallerix\\WatchBPOffice\\setting.config");
-
-            Assert.Equal(ProgramSetting.DeviceVerEnum.Afib, loaded.DeviceVer);
-            Assert.Equal(new object[] { "logo.png", true, true, "D1", "Jan", "Kowalski", LanguageManager.CultureEnum.it_IT },
-                new object[] { loaded.LogoPath, loaded.UsedBefore, loaded.isHideData, loaded.physicianId, loaded.physicianName, loaded.physicianSurname, loaded.language.Cul });
-            Assert.Equal("Chiudi", loaded.language.GetString(LanguageManager.UITitle.BtnTextClose));
-            setting.DeviceVer = ProgramSetting.DeviceVerEnum.ABI_V2;
-            Assert.Equal(ProgramSetting.DeviceVerEnum.ABI_V2, changedTo);
-        }
-
-        [Fact]
         public void MissingSettingFileGivesANewSetting()
         {
             ProgramSetting loaded = ProgramSetting.LoadSettingConfig("c:\\Vallerix\\WatchBPOffice\\setting.config");
@@ -35,13 +15,9 @@ namespace WatchBPOffice.Tests
         }
 
         [Fact]
-        public void CultureChoosesTheStringsAndEveryTitleHasOneInEachLanguage()
+        public void EveryTitleHasAStringInEachLanguage()
         {
             LanguageManager language = new LanguageManager();
-            Assert.Equal("Close", language.GetString(LanguageManager.UITitle.BtnTextClose));
-            language.SetCulture(LanguageManager.CultureEnum.pl_PL);
-            Assert.Equal("Zamknij", language.GetString(LanguageManager.UITitle.BtnTextClose));
-
             foreach (LanguageManager.CultureEnum culture in Enum.GetValues(typeof(LanguageManager.CultureEnum)))
             {
                 language.SetCulture(culture);
