@@ -1069,8 +1069,10 @@ namespace WatchBP_Analyzer_Office
 
         /// <summary>
         /// The database write is skipped while isSavedinDB is still set, so a retry after a failed
-        /// export only re-exports. The readings are cleared and the flag reset when both the
-        /// database write and the export succeed, or when the unsaved readings are dropped.
+        /// export only re-exports. The write stops at the first reading that fails, leaving the
+        /// flag unset, so the readings stay for the next save. The readings are cleared and the
+        /// flag reset when both the database write and the export succeed, or when the unsaved
+        /// readings are dropped.
         /// </summary>
         private void SaveCurrentData()
         {
@@ -1081,7 +1083,10 @@ namespace WatchBP_Analyzer_Office
                     if (AppManager.dataManager.SaveRecordToDB(AppManager.currentData[i]))
                         isSavedinDB = true;
                     else
+                    {
                         isSavedinDB = false;
+                        break;
+                    }
                 }
             }
 

@@ -80,7 +80,7 @@ namespace WatchBPOfficeControl
             // picture. Clicking the already checked button opens it again.
             if (rb.Checked)
             {
-                ModePhoto photoForm;
+                ModePhoto photoForm = null;
                 switch (rb.Name)
                 {
                     case "rb_LeftAnkleLeftBrachial":
@@ -101,6 +101,8 @@ namespace WatchBPOfficeControl
                         photoForm.ShowDialog();
                         break;
                 }
+                // A dialog is not disposed when it closes, so its window is released here.
+                photoForm?.Dispose();
             }
         }
         /// <summary>

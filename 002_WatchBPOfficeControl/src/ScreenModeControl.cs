@@ -128,7 +128,7 @@ namespace WatchBPOfficeControl
              * */
             if (this.rb_screen.Checked)
             {
-                if (status == true)
+                if (status == false)
                     this.checkBox_hide.Enabled = true;
             }
         }

@@ -68,13 +68,15 @@ namespace WatchBPOffice.Tests
             DataSet exported = AppManager.dataManager.GetAllDataByID("P1");
             DataTable extra = exported.Tables["ScreenData"].Clone();
             extra.ImportRow(exported.Tables["ScreenData"].Rows[0]);
-            extra.Rows[0]["Date"] = "2026/12/02 09:00:00";
+            extra.ImportRow(exported.Tables["ScreenData"].Rows[1]);
+            // Both new readings share one date; the second matches a stored reading of another day.
+            extra.Rows[0]["Date"] = extra.Rows[1]["Date"] = "2026/12/02 09:00:00";
             extra.TableName = "Extra";
             exported.Tables.Add(extra);
 
             AppManager.dataManager.SaveDataSetToDB(exported);
 
-            Assert.Equal(4, AppManager.dataManager.GetAllDataByID("P1").Tables["ScreenData"].Rows.Count);
+            Assert.Equal(5, AppManager.dataManager.GetAllDataByID("P1").Tables["ScreenData"].Rows.Count);
             Assert.True(AppManager.dataManager.CheckDataRepeat(Reading("P1", Data.MeasureTypesEnum.UpperArm, "1", 1, 121, 81, 111, 71, "2026/12/01 10:00:01"), "P1"));
         }
 

@@ -258,6 +258,32 @@ namespace WatchBPOffice.Tests
         }
 
         [Fact]
+        public void ReadingsOfASeriesStoredOnlyInPartAreKeptForTheNextSave()
+        {
+            StartWithDevice("version BT040\n128/82 70 c118/83\n140/90 70 c130/91\n");
+            SelectPatient();
+            Field<RadioButton>(Control<CentralRoutineModeControl>("centralRoutineModeControl1"), "rb_central2Times").Checked = true;
+            // An earlier reading, so that the report written after the refused save has one to show.
+            AppManager.dataManager.SaveRecordToDB(Reading("P1", Data.MeasureTypesEnum.Central_LArm, "2", 1, 120, 80, 0, 0, "2026/12/01 09:00:00"));
+            DataBaseUtil dataBase = new DataBaseUtil(AppManager.currentDB);
+            dataBase.ConnectToDataBase("CREATE TRIGGER refuseFirst BEFORE INSERT ON CentralData WHEN NEW.Item = '1' BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            dataBase.DisConnectToDataBase();
+
+            Answer(DialogResult.Yes, () =>
+            {
+                Call(form, "btn_measure_Click", form, EventArgs.Empty);
+                Pump(() => !Control<Button>("btn_stop").Enabled);
+            });
+            Assert.Equal(2, AppManager.currentData.Count);
+
+            dataBase.ConnectToDataBase("DROP TRIGGER refuseFirst");
+            dataBase.DisConnectToDataBase();
+            string askNotSaved = AppManager.programSetting.language.GetString(LanguageManager.UITitle.AskNotSaveMsg);
+            Answer(text => text == askNotSaved ? DialogResult.Yes : DialogResult.No, () => Call(form, "btn_measure_Click", form, EventArgs.Empty));
+            Assert.Equal(new[] { "1", "1", "2", "Avg." }, Items("CentralData"));
+        }
+
+        [Fact]
         public void ReadingsAfterAFailedExportAndADeclinedSaveReachTheDatabase()
         {
             StartWithDevice("version BT040\n128/82 70 c118/83\n");

@@ -62,8 +62,8 @@ namespace WatchBPOfficeLibrary.FHIR
 
                     case "Practitioner":
                         var pra = resource as Hl7.Fhir.Model.Practitioner;
-                        // Without a family name only the id and given name are set, leaving
-                        // Surname untouched.
+                        // Without a family name the id and given name are set and Surname is
+                        // left empty, so an earlier practitioner's surname does not stay.
                         if (pra.Name.FamilyElement.Count > 0)
                         {
                             info.Physician.Id = pra.Identifier[0].Value;
@@ -74,6 +74,7 @@ namespace WatchBPOfficeLibrary.FHIR
                         {
                             info.Physician.Id = pra.Identifier[0].Value;
                             info.Physician.Name = pra.Name.GivenElement[0].ToString();
+                            info.Physician.Surname = null;
                         }
 
                         break;

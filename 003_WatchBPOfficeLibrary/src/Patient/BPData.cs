@@ -12,5 +12,6 @@ namespace WatchBPOfficeLibrary.Patient
         public string RDia { get; set; }
         public string RMAP { get; set; }
         public string Item { get; set; }
+        public string Date { get; set; }
     }
 }

@@ -287,18 +287,17 @@ namespace WatchBPOfficeLibrary.Patient
             foreach (string i in dates) {
                 if (i == data.Date) {
 
-                    // Stored readings are reloaded for every matching date, and the same full list
-                    // is compared each time, so a date can match on one row while the values match
-                    // on another.
+                    // Stored readings are reloaded for every matching date, and only a reading of
+                    // that same date is compared.
                     var bpDatas = GetBPDataByID(ID);
 
                     foreach (BPData j in bpDatas) {
                         // "---" marks a stored reading with no left arm values.
                         if (j.LSys != "---") {
-                            if (j.LSys == data.L_Sys && j.LDia == data.L_Dia && j.LMAP == data.L_MAP && j.Item == data.Index.MeasureTimes)
+                            if (j.Date == data.Date && j.LSys == data.L_Sys && j.LDia == data.L_Dia && j.LMAP == data.L_MAP && j.Item == data.Index.MeasureTimes)
                                 return true;
                         } else {
-                            if (j.RSys == data.R_Sys && j.RDia == data.R_Dia && j.RMAP == data.R_MAP && j.Item == data.Index.MeasureTimes)
+                            if (j.Date == data.Date && j.RSys == data.R_Sys && j.RDia == data.R_Dia && j.RMAP == data.R_MAP && j.Item == data.Index.MeasureTimes)
                                 return true;
                         }
                     }
@@ -450,30 +449,30 @@ namespace WatchBPOfficeLibrary.Patient
         {
             List<BPData> datas = new List<BPData>();
 
-            string cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item FROM CentralData WHERE ID = '" + SqlText(ID) + "'";
+            string cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item,Date FROM CentralData WHERE ID = '" + SqlText(ID) + "'";
             dataBase.ConnectToDataBase(cmd);
             dataBase.sqliteReader = dataBase.sqliteCmd.ExecuteReader();
             while (dataBase.sqliteReader.Read())
-                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6) });
+                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6), Date = dataBase.sqliteReader.GetString(7) });
 
-            cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item FROM ABIData WHERE ID = '" + SqlText(ID) + "'";
+            cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item,Date FROM ABIData WHERE ID = '" + SqlText(ID) + "'";
             dataBase.ConnectToDataBase(cmd);
             dataBase.sqliteReader = dataBase.sqliteCmd.ExecuteReader();
             while (dataBase.sqliteReader.Read())
-                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6) });
+                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6), Date = dataBase.sqliteReader.GetString(7) });
 
 
-            cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item FROM RoutineData WHERE ID = '" + SqlText(ID) + "'";
+            cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item,Date FROM RoutineData WHERE ID = '" + SqlText(ID) + "'";
             dataBase.ConnectToDataBase(cmd);
             dataBase.sqliteReader = dataBase.sqliteCmd.ExecuteReader();
             while (dataBase.sqliteReader.Read())
-                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6) });
+                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6), Date = dataBase.sqliteReader.GetString(7) });
 
-            cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item FROM ScreenData WHERE ID = '" + SqlText(ID) + "'";
+            cmd = "SELECT LSys,LDia,LMAP,RSys,RDia,RMAP,Item,Date FROM ScreenData WHERE ID = '" + SqlText(ID) + "'";
             dataBase.ConnectToDataBase(cmd);
             dataBase.sqliteReader = dataBase.sqliteCmd.ExecuteReader();
             while (dataBase.sqliteReader.Read())
-                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6) });
+                datas.Add(new BPData() { LSys = dataBase.sqliteReader.GetString(0), LDia = dataBase.sqliteReader.GetString(1), LMAP = dataBase.sqliteReader.GetString(2), RSys = dataBase.sqliteReader.GetString(3), RDia = dataBase.sqliteReader.GetString(4), RMAP = dataBase.sqliteReader.GetString(5), Item = dataBase.sqliteReader.GetString(6), Date = dataBase.sqliteReader.GetString(7) });
 
             dataBase.DisConnectToDataBase();
             return datas;

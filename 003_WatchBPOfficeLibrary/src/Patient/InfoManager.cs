@@ -150,7 +150,10 @@ namespace WatchBPOfficeLibrary.Patient
                     } else
                         physicians.Add(new Physician() { Id = PhysicianId, Name = PhysicianName, Surname = PhysicianSurname });
                 }
-            } catch (Exception) { }
+            } catch (Exception) {
+            } finally {
+                dataBase.DisConnectToDataBase();
+            }
 
             return physicians;
         }

@@ -110,7 +110,8 @@ namespace WatchBPOfficeLibrary.Patient
 										+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(AppManager.programSetting.DeviceVer.ToString(), true);
 
 									/*insert Avg data to the database*/
-									SaveToDB(dataColumns, dataStr, tableName);
+									if (SaveToDB(dataColumns, dataStr, tableName) == false)
+										return false;
 									// Restart the value string from the ID so the averages row
 									// does not inherit the reading just saved. Each row also gets
 									// its own new Guid in the uuid column.
@@ -140,7 +141,8 @@ namespace WatchBPOfficeLibrary.Patient
 									+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(AppManager.programSetting.DeviceVer.ToString(), true);
 
 								/*insert Avg data to the database*/
-								SaveToDB(dataColumns, dataStr, tableName);
+								if (SaveToDB(dataColumns, dataStr, tableName) == false)
+									return false;
 								dataStr = dbStr(data.ID, false);
 								dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false)
 									+ dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr(data.Avg_R_Sys, false) + dbStr(data.Avg_R_Dia, false) + dbStr(data.Avg_R_MAP, false)
@@ -196,7 +198,8 @@ namespace WatchBPOfficeLibrary.Patient
 										+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(AppManager.programSetting.DeviceVer.ToString(), true);
 
 									/*insert Avg data to the database*/
-									SaveToDB(dataColumns, dataStr, tableName);
+									if (SaveToDB(dataColumns, dataStr, tableName) == false)
+										return false;
 									dataStr = dbStr(data.ID, false);
 									dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false) + dbStr(data.Avg_L_Sys, false) + dbStr(data.Avg_L_Dia, false) + dbStr(data.Avg_L_MAP, false)
 										+ dbStr(data.Avg_L_PP, false)  
@@ -226,7 +229,8 @@ namespace WatchBPOfficeLibrary.Patient
 									+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(AppManager.programSetting.DeviceVer.ToString(), true);
 
 								/*insert Avg data to the database*/
-								SaveToDB(dataColumns, dataStr, tableName);
+								if (SaveToDB(dataColumns, dataStr, tableName) == false)
+									return false;
 								dataStr = dbStr(data.ID, false);
 								dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false)
 									+ dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr(data.Avg_R_Sys, false) + dbStr(data.Avg_R_Dia, false) + dbStr(data.Avg_R_MAP, false)
@@ -267,7 +271,8 @@ namespace WatchBPOfficeLibrary.Patient
 									dbStr(AppManager.programSetting.DeviceVer.ToString(), true);
 
 								/*insert Avg data to the database*/
-								SaveToDB(dataColumns, dataStr, tableName);
+								if (SaveToDB(dataColumns, dataStr, tableName) == false)
+									return false;
 								dataStr = dbStr(data.ID, false);
 								dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false) + dbStr(data.Avg_L_Sys, false) + dbStr(data.Avg_L_Dia, false) + dbStr(data.Avg_L_MAP, false) + dbStr(data.Avg_L_PP, false)
 									+ dbStr(data.Avg_R_Sys, false) + dbStr(data.Avg_R_Dia, false) + dbStr(data.Avg_R_MAP, false) + dbStr(data.Avg_R_PP, false)
@@ -343,7 +348,8 @@ namespace WatchBPOfficeLibrary.Patient
 										+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(DeviceNameEnum.Empty.ToString(), true);
 
 									/*insert Avg data to the database*/
-									SaveToDB(dataColumns, dataStr, tableName);
+									if (SaveToDB(dataColumns, dataStr, tableName) == false)
+										return false;
 									dataStr = dbStr(data.ID, false);
 									dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false) + dbStr(data.Avg_L_Sys, false) + dbStr(data.Avg_L_Dia, false) + dbStr(data.Avg_L_MAP, false) 
 										+ dbStr(data.Avg_L_PP, false) + dbStr("---", false) + dbStr("---", false) + dbStr("---", false)
@@ -367,7 +373,8 @@ namespace WatchBPOfficeLibrary.Patient
 									+ dbStr(data.Index.Afib, false) +dbStr("---", false) + dbStr("---", false) + dbStr("---", false)
 									+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(DeviceNameEnum.Empty.ToString(), true);
 								/*insert Avg data to the database*/
-								SaveToDB(dataColumns, dataStr, tableName);
+								if (SaveToDB(dataColumns, dataStr, tableName) == false)
+									return false;
 								dataStr = dbStr(data.ID, false);
 								dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false)
 									+ dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr(data.Avg_R_Sys, false) + dbStr(data.Avg_R_Dia, false) + dbStr(data.Avg_R_MAP, false)
@@ -413,7 +420,8 @@ namespace WatchBPOfficeLibrary.Patient
 										+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(DeviceNameEnum.Empty.ToString(), true);
 
 									/*insert Avg data to the database*/
-									SaveToDB(dataColumns, dataStr, tableName);
+									if (SaveToDB(dataColumns, dataStr, tableName) == false)
+										return false;
 									dataStr = dbStr(data.ID, false);
 									dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false) + dbStr(data.Avg_L_Sys, false) + dbStr(data.Avg_L_Dia, false) + dbStr(data.Avg_L_MAP, false)
 										+ dbStr(data.Avg_L_PP, false)
@@ -443,7 +451,8 @@ namespace WatchBPOfficeLibrary.Patient
 									+ dbStr(data.Index.Afib, false) +dbStr(data.R_CBP, false)+dbStr(data.R_cDia, false) + dbStr(data.R_CPP, false)
 									+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(DeviceNameEnum.Empty.ToString(), true);
 								/*insert Avg data to the database*/
-								SaveToDB(dataColumns, dataStr, tableName);
+								if (SaveToDB(dataColumns, dataStr, tableName) == false)
+									return false;
 								dataStr = dbStr(data.ID, false);
 								dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false)
 									+ dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr("---", false) + dbStr(data.Avg_R_Sys, false) + dbStr(data.Avg_R_Dia, false) + dbStr(data.Avg_R_MAP, false)
@@ -480,7 +489,8 @@ namespace WatchBPOfficeLibrary.Patient
 									+ dbStr(data.Index.Afib, false) +dbStr("---", false) + dbStr("---", false) + dbStr("---", false)
 									+ dbStr(Guid.NewGuid().ToString(), false) + dbStr(DeviceNameEnum.Empty.ToString(), true);
 								/*insert Avg data to the database*/
-								SaveToDB(dataColumns, dataStr, tableName);
+								if (SaveToDB(dataColumns, dataStr, tableName) == false)
+									return false;
 								dataStr = dbStr(data.ID, false);
 								dataStr += dbStr(data.Index.Mode, false) + dbStr(data.Date, false) + dbStr("Avg.", false) + dbStr(data.Avg_L_Sys, false) + dbStr(data.Avg_L_Dia, false) + dbStr(data.Avg_L_MAP, false) + dbStr(data.Avg_L_PP, false)
 									+ dbStr(data.Avg_R_Sys, false) + dbStr(data.Avg_R_Dia, false) + dbStr(data.Avg_R_MAP, false) + dbStr(data.Avg_R_PP, false)
@@ -598,10 +608,10 @@ namespace WatchBPOfficeLibrary.Patient
 		public DataTable LoadRecordToDataTable(string tableName)
 		{
 			DataTable dataTable = new DataTable();
-			dataTable.TableName = tableName;
 
 			string str = "SELECT * FROM " + tableName ?? "";
 			dataTable = dataBase.LoadDataToDataTable(str);
+			dataTable.TableName = tableName;
 			return dataTable;
 
 

@@ -23,6 +23,8 @@ namespace WatchBPOfficeLibrary.Utilities
 
         public void ConnectToDataBase(string Query)
         {
+            // A connection still open from an earlier call is closed before it is replaced.
+            sqliteCon?.Close();
             sqliteCon = new SQLiteConnection(dataSource);
             sqliteCon.Open();
             sqliteCmd = new SQLiteCommand(Query, sqliteCon);

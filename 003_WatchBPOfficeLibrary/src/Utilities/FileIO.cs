@@ -43,12 +43,28 @@ namespace WatchBPOfficeLibrary.Utilities
                 using (Stream deserializeStream = File.OpenRead(filePath))
                 {
                     BinaryFormatter deserializer = new BinaryFormatter();
+                    deserializer.Binder = new SettingBinder();
                     programSetting = (ProgramSetting)deserializer.Deserialize(deserializeStream);
                 }
             }
             catch (SerializationException) { }
             catch (Exception) { }
             return programSetting;
+        }
+
+        /// <summary>
+        /// Lets the setting file name only the setting's own types (ProgramSetting, LanguageManager
+        /// and their enums); any other type fails the read as a broken file does.
+        /// </summary>
+        private sealed class SettingBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = typeof(ProgramSetting).Assembly.GetType(typeName);
+                if (type == null || type.Namespace != typeof(ProgramSetting).Namespace)
+                    throw new SerializationException(typeName);
+                return type;
+            }
         }
 
         /// <summary>
